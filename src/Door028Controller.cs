@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class Door028Controller : MonoBehaviour {
+
+	private GameManager gameManager;
+	public RoomController controller;
+
+	//Start Find the director object
+	void Start () {
+		gameManager = GameObject.FindGameObjectWithTag ("GameManager").GetComponent<GameManager> ();
+	}
+
+	//The function to open this door
+    public void OpenThisDoor() {
+    	//Check the current door state
+        if (gameManager.GetDoorState() == 0) {
+        	//Get the active item
+            PickedItem tmpItem = gameManager.GetInventoryController().GetActiveItem();
+            //Chec if the item == key
+            if (tmpItem != null && tmpItem.gameObject.name.Equals("Key")) {
+            	//Extract from inventory
+                gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
+                controller.tutorialAnimator.SetInteger("State", 0);
+                //Show the open door
+				controller.OpenDoor();
+                // Progress only moves forward. A missing value reads as 1, and a saved room above
+                // 29 is left unchanged.
+                if (PlayerPrefs.GetInt("LastOpenedRoomID", 1) < 29) {
+                    PlayerPrefs.SetInt("LastOpenedRoomID", 29);
+                }
+                //Set shared prefs
+                PlayerPrefs.SetInt("Room029State", 1);
+                // Saving here writes progress immediately instead of waiting for the app to quit.
+                PlayerPrefs.Save();
+            }
+        }
+    }
+}

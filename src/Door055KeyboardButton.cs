@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// Keypad toggle for room 55; ignored once the door is not in state 0.
+/// </summary>
+public class Door055KeyboardButton : MonoBehaviour {
+	
+	public KeyboardController keyboardController;
+	private GameManager gameManager;
+	public RoomController controller;
+	
+	// Use this for initialization
+	void Start () 
+	{	
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
+	}
+	
+	public void Clicked()
+	{
+		if (gameManager.GetDoorState() == 0)
+		{
+			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Vector3.zero);
+			// Clears the tutorial hint while the keypad is in use.
+			controller.tutorialAnimator.SetInteger("State",0);
+			keyboardController.ToggleKeyboard();
+		}
+	}
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Opens room 91's door with the "Key" item and saves room 92 as unlocked.
+/// </summary>
+public class Door091OpenThisDoor : MonoBehaviour {
+
+    private GameManager gameManager;
+    public RoomController controller;
+
+	// Use this for initialization
+	void Start () {
+        gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
+    }
+
+    public void OpenThisDoor()
+    {
+        // Only while the door is closed.
+        if(gameManager.GetDoorState() == 0)
+        {
+            PickedItem itm = gameManager.GetInventoryController().GetActiveItem();
+            if(itm != null && itm.gameObject.name.Equals("Key"))
+            {
+                controller.tutorialAnimator.SetInteger("State", 0);
+                gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
+                controller.OpenDoor();
+                // Progress is only raised, never lowered.
+                if (PlayerPrefs.GetInt("LastOpenedRoomID", 1) < 92)
+                {
+                    PlayerPrefs.SetInt("LastOpenedRoomID", 92);
+                }
+                PlayerPrefs.SetInt("Room092State", 1);
+                PlayerPrefs.Save();
+            }
+        }
+        
+    }
+}

@@ -1,0 +1,142 @@
+using UnityEngine;
+
+/// <summary>
+/// Drags the bush leftwards only. Past local x -2.0 it slides to -2.8 and the window becomes
+/// touchable.
+/// </summary>
+public class Door098Bush : tk2dUIBaseItemControl
+{
+
+	// The UIManager this item is a child of
+	public tk2dUIManager uiManager = null;
+	
+	// Flag indicating whether the button is currently active or inactive
+	private bool isBtnActive = false;
+	
+	private GameManager gameManager;
+	public RoomController controller;
+	private Vector3 offset = Vector3.zero;
+	public GameObject window;
+	
+	
+	/*Receives reference to game manager*/
+	void Start()
+	{
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
+	}
+	
+	
+	void OnEnable()
+	{
+		// Subscribes to delegate functions when the button has been pressed or released
+		if (uiItem) {
+			uiItem.OnDown += ButtonDown;
+			uiItem.OnRelease += ButtonRelease;
+		}
+	}
+	
+	
+	void OnDisable()
+	{
+		// Removes any delegate functions when the button has been pressed or released
+		if (uiItem) {
+			uiItem.OnDown -= ButtonDown;
+			uiItem.OnRelease -= ButtonRelease;
+		}
+		
+		// In case this object is disabled while the button is pressed then 
+		// deactivate this item and remove the delegate function which updates the 
+		// button item position.
+		if (isBtnActive) {
+			if (tk2dUIManager.Instance__NoCreate != null) {
+				tk2dUIManager.Instance.OnInputUpdate -= UpdateBtnPosition;
+			}
+			isBtnActive = false;
+		}
+	}
+	
+	
+	// Function for moving the button's position, updated from the 
+	// UIManagers OnInputUpdate event.
+	void UpdateBtnPosition()
+	{
+		// Only x follows the finger; y and z are held.
+		Vector3 newPos = CalculateNewPos();
+		newPos.y = transform.position.y;
+		newPos.z = transform.position.z;
+		transform.position = newPos;
+		
+		// Anything right of -1.85 snaps back to the rest pose, so the bush cannot move right of
+		// its start.
+		if (uiItem.transform.localPosition.x > -1.85f) {
+			uiItem.transform.localPosition = new Vector3 (-1.85f, -1.52f, -1.0f);
+		}
+		
+		if(uiItem.transform.localPosition.x <= -2.0f) {
+			controller.tutorialAnimator.SetInteger ("State", 0);
+		
+			AudioSource.PlayClipAtPoint(gameManager.sndPushToInventory, Vector3.zero);
+
+			LeanTween.moveLocalX(gameObject, -2.8f, 0.5f).setOnComplete(() => {
+				controller.tutorialAnimator.SetInteger ("State", 2);
+				// The window has no active collider until the bush is out of the way.
+				window.collider.enabled = true;
+			});
+			// Disabling runs OnDisable while isBtnActive is still true, which removes the
+			// OnInputUpdate handler. The tween callback still completes.
+			this.enabled = false;
+		}
+				
+		
+	}
+	
+	// Calculates and returns the new world position, based on the position of the mouse or touch point
+	Vector3 CalculateNewPos()
+	{
+		Vector2 currentPos = uiItem.Touch.position;
+		Camera currentCam = tk2dUIManager.Instance.GetUICameraForControl(gameObject);
+		Vector3 newPos = currentCam.ScreenToWorldPoint(new Vector3(currentPos.x, currentPos.y, transform.position.z - currentCam.transform.position.z));
+		
+		// Lock position in z axes
+		newPos.z = transform.position.z;
+		
+		// Apply any offset from the mouse down point
+		newPos += offset;
+		
+		return newPos;
+	}
+	
+	
+	
+	// Callback function for button pressed delegate
+	public void ButtonDown()
+	{
+		// Keeps the update handler from being added twice.
+		if (!isBtnActive) {
+			tk2dUIManager.Instance.OnInputUpdate += UpdateBtnPosition;
+		}
+		
+		isBtnActive = true;
+		
+		// Since the button is being pressed at some point on the button, calculate an offset
+		// from this point to the tip of the button.
+		// This is so that when dragging around the actual tip it will appear as if the point
+		// where the the finger is, or where the mouse was clicked, is the actual tip of the button.
+		offset = Vector3.zero; // Zero the offset so that it does not interfere with the the calculation of the position
+		Vector3 difference = CalculateNewPos();
+		// Example: a press 0.3 right of the pivot gives an offset of -0.3, so the pivot stays that
+		// far from the finger.
+		offset = transform.position - difference;
+	}
+	
+	
+	// Callback function for button release delegate
+	public void ButtonRelease()
+	{
+		if (isBtnActive) {
+			tk2dUIManager.Instance.OnInputUpdate -= UpdateBtnPosition;
+		}
+		
+		isBtnActive = false;
+	}
+}
