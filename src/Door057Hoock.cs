@@ -25,7 +25,7 @@ public class Door057Hoock : MonoBehaviour {
 	/// </summary>
 	public void MakeHoock()
 	{
-		if(gameManager.GetDoorState() == DoorState.DoorOpening){
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			
 			if(item != null && item.gameObject.name.Equals("HoockItem")){

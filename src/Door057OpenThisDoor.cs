@@ -13,7 +13,7 @@ public class Door057OpenThisDoor : MonoBehaviour {
 
 	public void OpenThisDoor()
 	{
-		if(gameManager.GetDoorState() == DoorState.DoorOpening){
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 
 			// The item name must match "Key" exactly.

@@ -13,7 +13,7 @@ public class Door059Button : MonoBehaviour {
 
 	public void BrokenGlass()
 	{
-		if(gameManager.GetDoorState() == DoorState.DoorOpening){
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 
 			// Using the hammer breaks the glass; the button only works after that.

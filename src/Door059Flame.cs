@@ -15,7 +15,7 @@ public class Door059Flame : MonoBehaviour {
 
 	public void ExtinguisherFlame()
 	{
-		if(gameManager.GetDoorState() == DoorState.DoorOpening){
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			
 			// The extinguisher is not consumed here; the controller removes it once both flames

@@ -17,7 +17,7 @@ public class Door060Lock : MonoBehaviour {
 
 	public void OpenThisDoor()
 	{
-		if(gameManager.GetDoorState() == DoorState.DoorOpening){
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 
 			// A wrong item, or none, gives the error sound.

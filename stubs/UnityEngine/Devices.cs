@@ -1,0 +1,43 @@
+// Stand-ins for the engine's sound, particles, vibration, browser and console. There is no speaker, vibrator
+// or browser here: each records what was asked of it in Engine, for the host to read.
+namespace UnityEngine
+{
+	public class AudioClip : Object { }
+
+	public class AudioSource : Behaviour
+	{
+		public float volume = 1;
+
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Engine.sounds.Add(clip); }
+	}
+
+	public class ParticleSystem : Component
+	{
+		public bool loop = true;
+	}
+
+	public static class Handheld
+	{
+		public static void Vibrate() { Engine.vibrations++; }
+	}
+
+	public static class Application
+	{
+		public static void OpenURL(string url) { Engine.urls.Add(url); }
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) { System.Console.WriteLine(message); }
+	}
+
+	public static class Resources
+	{
+		/// <summary>What the host registered under that path with Engine.Prefab, else null.</summary>
+		public static Object Load(string path)
+		{
+			GameObject prefab;
+			return Engine.resources.TryGetValue(path, out prefab) && prefab ? prefab : null;
+		}
+	}
+}
