@@ -98,10 +98,10 @@ public class Door049OpenLock : MonoBehaviour
                 }
             }
 
-            // isBegan is never cleared in this branch, so it would run again on every frame while
-            // the timer stays at 2 or more.
+            // isBegan is cleared here, so the branch runs once even while the finger stays down.
             if (timer >= 2.0f)
             {
+                isBegan = false;
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
                 lock2.SetActive(true);
                 lock1.SetActive(false);
