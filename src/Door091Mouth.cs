@@ -58,9 +58,8 @@ public class Door091Mouth : tk2dUIBaseItemControl {
         newPos.x = transform.eulerAngles.x;
         transform.eulerAngles = newPos;
 
-        // No angle is both above 46 and below 0, so this clamp never applies. Only the 20-degree
-        // threshold below has effect.
-        if (uiItem.transform.eulerAngles.z > 46 && uiItem.transform.eulerAngles.z < 0)
+        // Holds the mouth at 46 degrees at most, so it cannot be turned the wrong way round.
+        if (uiItem.transform.eulerAngles.z > 46 || uiItem.transform.eulerAngles.z < 0)
         {
             uiItem.transform.eulerAngles = new Vector3(0, 0, 46);
         }
