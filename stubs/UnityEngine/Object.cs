@@ -3,7 +3,13 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string nameValue;
+		/// <summary>A component's name is its GameObject's, as in the engine.</summary>
+		public string name
+		{
+			get { Component c = this as Component; return c != null && c.gameObjectValue != null ? c.gameObjectValue.name : nameValue; }
+			set { Component c = this as Component; if (c != null && c.gameObjectValue != null) c.gameObjectValue.name = value; else nameValue = value; }
+		}
 		internal bool destroyed;
 
 		public static implicit operator bool(Object o) { return !IsNull(o); }
