@@ -65,8 +65,8 @@ public class Door061Controller : MonoBehaviour {
 		
 		if(currentPassword.Length==validPassword.Length)
 		{
-			// A full match leaves the input as is, so the next character makes it longer than
-			// validPassword.
+			// A full match leaves the input as is; the next character makes it longer than
+			// validPassword, which counts as a mismatch below.
 			if(currentPassword.Equals(validPassword))
 			{
 				
@@ -74,7 +74,7 @@ public class Door061Controller : MonoBehaviour {
 				controller.tutorialAnimator.SetInteger("State",9);
 				currentPassword=string.Empty;
 			}
-		}else if(!currentPassword.Equals(validPassword.Substring(0,currentPassword.Length)))
+		}else if(currentPassword.Length>validPassword.Length || !currentPassword.Equals(validPassword.Substring(0,currentPassword.Length)))
 		{
 			controller.tutorialAnimator.SetInteger("State",9);
 			currentPassword=string.Empty;
