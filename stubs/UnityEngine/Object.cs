@@ -3,7 +3,13 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string nameValue;
+		/// <summary>A component's name is its object's, as the engine's.</summary>
+		public string name
+		{
+			get { return this is Component c ? c.gameObject.name : nameValue; }
+			set { if (this is Component c) c.gameObject.name = value; else nameValue = value; }
+		}
 		internal bool destroyed;
 
 		public static implicit operator bool(Object o) { return !IsNull(o); }
