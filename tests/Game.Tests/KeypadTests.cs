@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class KeypadTests
 {
@@ -8,24 +9,12 @@ public class KeypadTests
 	{
 		GameObject root = Play.Room(4);
 		RoomController controller = root.GetComponent<RoomController>();
-		KeyboardController keypad = root.Add("Keypad").Add<KeyboardController>();
-		keypad.validValue = "2471";
-		for (int key = 0; key < 10; key++) {
-			KeyboardButton button = keypad.gameObject.Button<KeyboardButton>("Key" + key);
-			button.value = key.ToString();
-			button.keyboardController = keypad;
-		}
-		keypad.gameObject.SetActive(false);
+		KeyboardController keypad = Keypad(root, "2471");
 		Door004KeyboardButton opener = root.Button<Door004KeyboardButton>("KeyboardButton");
 		opener.keyboardController = keypad;
 		opener.controller = controller;
 		root.Add<Door004KeyboardEventsHandler>().keyboardController = keypad;
 		return Play.Load(4);
-	}
-
-	static void Type(GameObject room, string code)
-	{
-		foreach (char c in code) room.Tap("Key" + c);
 	}
 
 	[Fact]

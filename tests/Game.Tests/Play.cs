@@ -116,6 +116,46 @@ public static class Play
 		Assert.Empty(Engine.errors);
 	}
 
+	/// <summary>An object the prefab holds inactive until the room shows it.</summary>
+	public static GameObject Hidden(GameObject go)
+	{
+		go.SetActive(false);
+		return go;
+	}
+
+	/// <summary>An object whose collider the prefab holds off until the room turns it on.</summary>
+	public static GameObject Shut(Component c)
+	{
+		c.collider.enabled = false;
+		return c.gameObject;
+	}
+
+	/// <summary>The room's keypad, hidden, with keys Key0..Key9 and the room's code (scene data).</summary>
+	public static KeyboardController Keypad(GameObject root, string code)
+	{
+		KeyboardController keypad = Hidden(root.Add("Keypad")).Add<KeyboardController>();
+		keypad.validValue = code;
+		for (int key = 0; key < 10; key++) {
+			KeyboardButton button = keypad.gameObject.Button<KeyboardButton>("Key" + key);
+			button.value = key.ToString();
+			button.keyboardController = keypad;
+		}
+		return keypad;
+	}
+
+	public static void Type(GameObject room, string code)
+	{
+		foreach (char c in code) room.Tap("Key" + c);
+	}
+
+	/// <summary>A tap on a UI item that sends its message to another object (the item's send-message target).</summary>
+	public static void Send(GameObject room, string tapped, string target, string method)
+	{
+		Assert.True(Engine.Tap(room.Find(tapped)), tapped + " can't be touched");
+		Engine.SendMessage(room.Find(target), method);
+		Engine.Step();
+	}
+
 	/// <summary>The hint the room's tutorial panel shows.</summary>
 	public static int Hint(this GameObject room) { return room.GetComponent<RoomController>().tutorialAnimator.GetInteger("State"); }
 }

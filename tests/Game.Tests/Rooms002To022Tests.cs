@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class Rooms002To022Tests
 {
@@ -10,12 +11,6 @@ public class Rooms002To022Tests
 		GameObject root = Play.Room(id);
 		rc = root.GetComponent<RoomController>();
 		return root;
-	}
-
-	static GameObject Off(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
 	}
 
 	/// <summary>A sprite with its collection (names in id order, comma-separated) showing the given one.</summary>
@@ -27,14 +22,6 @@ public class Rooms002To022Tests
 		return sprite;
 	}
 
-	/// <summary>A tap on a UI item whose message goes to another object (the item's send-message target).</summary>
-	static void Send(GameObject room, string item, string target, string method)
-	{
-		Assert.True(Engine.Tap(room.Find(item)), item + " can't be touched");
-		Engine.SendMessage(room.Find(target), method);
-		Engine.Step();
-	}
-
 	[Fact]
 	public void Level002TheStoneBreaksTheVaseAndShowsTheKey()
 	{
@@ -42,7 +29,7 @@ public class Rooms002To022Tests
 		Door002Vase vase = root.Button<Door002Vase>("Vase");
 		vase.gameObject.Add<tk2dSprite>();
 		vase.controller = rc;
-		vase.key = Off(root.Item("Key").gameObject);
+		vase.key = Hidden(root.Item("Key").gameObject);
 		root.Item("Stone");
 		GameObject room = Play.Load(2);
 		room.Use("Stone");
@@ -58,7 +45,7 @@ public class Rooms002To022Tests
 		GameObject root = Room(3, out RoomController rc);
 		Door003Lamp lamp = root.Button<Door003Lamp>("Lamp");
 		lamp.controller = rc;
-		lamp.lampLight = Off(root.Add("LampLight"));
+		lamp.lampLight = Hidden(root.Add("LampLight"));
 		Door003Button button = root.Button<Door003Button>("Button");
 		button.gameObject.Add<tk2dSprite>();
 		button.controller = rc;
@@ -86,7 +73,7 @@ public class Rooms002To022Tests
 			Sprite(candle.gameObject, "CandleOff,Candle", "CandleOff");
 			candle.window = window.gameObject;
 			candle.controller = candles;
-			candle.particle = Off(candle.gameObject.Add("Flame"));
+			candle.particle = Hidden(candle.gameObject.Add("Flame"));
 			candles.candle[i] = candle.gameObject;
 		}
 		GameObject room = Play.Load(5);
@@ -129,7 +116,7 @@ public class Rooms002To022Tests
 		Door007OpenGift gift = swipe.gameObject.Add<Door007OpenGift>();
 		gift.gift = swipe.gameObject;
 		gift.controller = rc;
-		gift.key = Off(root.Item("Key").gameObject);
+		gift.key = Hidden(root.Item("Key").gameObject);
 		root.Item("Scissors");
 		root.Add("Keyhole").Add<tk2dUIItem>();
 		GameObject room = Play.Load(7);
@@ -150,7 +137,7 @@ public class Rooms002To022Tests
 		panel.controller = rc;
 		panel.lamps = new GameObject[6];
 		panel.button = new GameObject[6];
-		for (int i = 0; i < 6; i++) panel.lamps[i] = Off(root.Add("Lamp" + i));
+		for (int i = 0; i < 6; i++) panel.lamps[i] = Hidden(root.Add("Lamp" + i));
 		string[] wiring = { "05", "012", "23", "345", "14", "50" };
 		for (int i = 0; i < 6; i++) {
 			Door008Button button = root.Button<Door008Button>("Button" + i);
@@ -209,14 +196,14 @@ public class Rooms002To022Tests
 		Door010Controller shake = root.Add<Door010Controller>();
 		shake.roomController = rc;
 		shake.actionHint = root.Add("ActionHint").Add<Animator>();
-		GameObject weight = shake.weight = Off(root.Add("Weight"));
+		GameObject weight = shake.weight = Hidden(root.Add("Weight"));
 		weight.Add<Collider>();
 		Door010Box box = root.Add("Box").Add<Door010Box>();
 		box.gameObject.Add<Collider>();
 		box.weight = weight;
 		box.weight_info = weight.Add<Door010Weight>();
 		box.sprite = box.gameObject.Add<tk2dSprite>();
-		box.key = Off(root.Item("Key").gameObject);
+		box.key = Hidden(root.Item("Key").gameObject);
 		GameObject room = Play.Load(10);
 		Input.acceleration = new Vector3(0.5f, -2.5f, 0);
 		Engine.Step();
@@ -263,7 +250,7 @@ public class Rooms002To022Tests
 			Door017Button button = root.Button<Door017Button>("Button" + (i + 1));
 			button.value = (i + 1).ToString();
 			button.doorController = pad;
-			button.symbol = pad.symbols[i] = Off(root.Add("Symbol" + (i + 1)));
+			button.symbol = pad.symbols[i] = Hidden(root.Add("Symbol" + (i + 1)));
 			pad.buttons[i] = button.gameObject;
 		}
 		GameObject room = Play.Load(17);
@@ -284,7 +271,7 @@ public class Rooms002To022Tests
 		wire.gameBoard.transform.localPosition = new Vector3(0, 6, 0);
 		wire.lamps = new GameObject[2];
 		for (int i = 0; i < 2; i++) {
-			wire.lamps[i] = Off(root.Add("Lamp" + i));
+			wire.lamps[i] = Hidden(root.Add("Lamp" + i));
 			wire.lamps[i].Add<tk2dSprite>();
 			wire.lamps[i].Add<Door018BlinkLamp>();
 		}
@@ -313,8 +300,8 @@ public class Rooms002To022Tests
 		Door019Table table = root.Button<Door019Table>("Table");
 		table.controller = rc;
 		table.actionHint = root.Add("ActionHint").Add<Animator>();
-		table.map = Off(table.gameObject.Add("PlacedMap"));
-		table.conductors = new[] { Off(table.gameObject.Add("Placed1")), Off(table.gameObject.Add("Placed2")) };
+		table.map = Hidden(table.gameObject.Add("PlacedMap"));
+		table.conductors = new[] { Hidden(table.gameObject.Add("Placed1")), Hidden(table.gameObject.Add("Placed2")) };
 		table.conductorsOnTable = new[] { root.Item("Conductor_1").gameObject, root.Item("Conductor_2").gameObject };
 		foreach (GameObject item in table.conductorsOnTable) item.collider.enabled = false;
 		root.Item("Map");
@@ -377,7 +364,7 @@ public class Rooms002To022Tests
 		Door021Bag bag = root.Button<Door021Bag>("Bag");
 		bag.sprite = bag.gameObject.Add<tk2dSprite>();
 		bag.controller = rc;
-		bag.screwdriver = Off(root.Item("Screwdriver").gameObject);
+		bag.screwdriver = Hidden(root.Item("Screwdriver").gameObject);
 		Door021ExtractItem extract = root.Add<Door021ExtractItem>();
 		Door021VoltageShield shield = root.Button<Door021VoltageShield>("Shield");
 		shield.sprite = shield.gameObject.Add<tk2dSprite>();
@@ -399,7 +386,7 @@ public class Rooms002To022Tests
 		luke.collider.enabled = false;
 		luke.controller = rc;
 		luke.exctract = extract;
-		luke.fomka = Off(root.Item("Fomka").gameObject);
+		luke.fomka = Hidden(root.Item("Fomka").gameObject);
 		Door021Door door = root.Button<Door021Door>("LockedDoor");
 		door.controller = rc;
 		mini.door = door.gameObject;

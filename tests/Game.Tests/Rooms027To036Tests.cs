@@ -1,32 +1,12 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 /// <summary>Levels 027 to 036, each played to its open door as a player would.</summary>
 public class Rooms027To036Tests
 {
 	static RoomController Ctl(GameObject root) { return root.GetComponent<RoomController>(); }
-
-	static GameObject Hidden(GameObject go) { go.SetActive(false); return go; }
-
-	/// <summary>A hidden keypad with keys Key0..Key9 and the room's code.</summary>
-	static KeyboardController Keypad(GameObject root, string code)
-	{
-		KeyboardController keypad = root.Add("Keypad").Add<KeyboardController>();
-		keypad.validValue = code;
-		for (int key = 0; key < 10; key++) {
-			KeyboardButton button = keypad.gameObject.Button<KeyboardButton>("Key" + key);
-			button.value = key.ToString();
-			button.keyboardController = keypad;
-		}
-		Hidden(keypad.gameObject);
-		return keypad;
-	}
-
-	static void Type(GameObject room, string code)
-	{
-		foreach (char c in code) room.Tap("Key" + c);
-	}
 
 	/// <summary>A press held for the given seconds: the UI item sends OnDown on press and OnUp on release.</summary>
 	static void Hold(GameObject room, string name, float seconds)

@@ -1,49 +1,10 @@
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class Rooms037To046Tests
 {
 	static readonly Vector3 Rest = new Vector3(0, 0, -1);
-
-	static GameObject Off(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
-	}
-
-	/// <summary>The object with its collider off, until the room turns it on.</summary>
-	static GameObject NoTouch(Component c)
-	{
-		c.collider.enabled = false;
-		return c.gameObject;
-	}
-
-	/// <summary>A hidden keypad with keys Key0..Key9 and the room's code.</summary>
-	static KeyboardController Keypad(GameObject root, string code)
-	{
-		KeyboardController pad = root.Add("Keypad").Add<KeyboardController>();
-		pad.validValue = code;
-		for (int key = 0; key < 10; key++) {
-			KeyboardButton button = pad.gameObject.Button<KeyboardButton>("Key" + key);
-			button.value = key.ToString();
-			button.keyboardController = pad;
-		}
-		Off(pad.gameObject);
-		return pad;
-	}
-
-	static void Type(GameObject room, string code)
-	{
-		foreach (char c in code) room.Tap("Key" + c);
-	}
-
-	/// <summary>A tap on a UI item that sends its message to another object (its target).</summary>
-	static void TapTo(GameObject room, string item, string target, string method)
-	{
-		Assert.True(Engine.Tap(room.Find(item)), item + " can't be touched");
-		Engine.SendMessage(room.Find(target), method);
-		Engine.Step();
-	}
 
 	static void Shake()
 	{
@@ -89,15 +50,15 @@ public class Rooms037To046Tests
 		Door038CrackWall wall = root.Button<Door038CrackWall>("Wall");
 		wall.gameObject.Add<tk2dSprite>();
 		wall.controller = ctl;
-		wall.safe = Off(root.Add("Safe"));
+		wall.safe = Hidden(root.Add("Safe"));
 		wall.safe.Add<tk2dSprite>();
 		wall.lever = root.Item("LeverItem", false).gameObject;
 		Door038Lever lever = root.Button<Door038Lever>("Lever");
 		lever.controller = ctl;
 		lever.safe = wall.safe;
-		lever.safeDoor = Off(root.Add("SafeDoor"));
-		lever.key = Off(root.Item("Key").gameObject);
-		root.Button<Door038PlaceForLever>("LeverPlace").lever = Off(lever.gameObject);
+		lever.safeDoor = Hidden(root.Add("SafeDoor"));
+		lever.key = Hidden(root.Item("Key").gameObject);
+		root.Button<Door038PlaceForLever>("LeverPlace").lever = Hidden(lever.gameObject);
 		root.Button<Door038OpenDoor>("Lock").controller = ctl;
 		GameObject room = Play.Load(38);
 		for (int i = 0; i < 3; i++) room.Tap("Wall", "CrackWall");
@@ -118,25 +79,25 @@ public class Rooms037To046Tests
 		Door039DrugBox box = root.Button<Door039DrugBox>("Box");
 		box.transform.localPosition = new Vector3(-1, -2.2f, 0);
 		box.controller = ctl;
-		box.lightBulb = NoTouch(root.Item("LightBulb"));
+		box.lightBulb = Shut(root.Item("LightBulb"));
 		Door039Light socket = root.Button<Door039Light>("Socket");
 		socket.gameObject.Add<Renderer>().enabled = false;
 		socket.controller = ctl;
-		socket.wireItem = NoTouch(root.Item("WirePart"));
+		socket.wireItem = Shut(root.Item("WirePart"));
 		Door039Wire wire = root.Button<Door039Wire>("Wire");
 		wire.gameObject.Add<tk2dSprite>();
 		wire.controller = ctl;
-		wire.lever = NoTouch(root.Item("LeverItem"));
+		wire.lever = Shut(root.Item("LeverItem"));
 		Door039Wheel wheel = root.Button<Door039Wheel>("Wheel");
 		wheel.controller = ctl;
-		wheel.lever = Off(wheel.gameObject.Add("WheelLever"));
+		wheel.lever = Hidden(wheel.gameObject.Add("WheelLever"));
 		wheel.lighting = root.Add("Lighting");
 		wheel.lightOnLighter = root.Add("Flame");
 		wheel.lightOnLighter.Add<tk2dSprite>().color = new Color(1, 1, 1, 0);
 		wheel.buttonCover = root.Add("Cover");
 		Door039OpenThisDoor button = root.Button<Door039OpenThisDoor>("Button");
 		button.controller = ctl;
-		wheel.button = NoTouch(button);
+		wheel.button = Shut(button);
 		GameObject room = Play.Load(39);
 		room.Drag("Box", new Vector3(-0.5f, -2.2f, 0));
 		Engine.Run(0.6f);
@@ -161,20 +122,20 @@ public class Rooms037To046Tests
 		RoomController ctl = root.GetComponent<RoomController>();
 		Door040Tap tap = root.Button<Door040Tap>("Tap");
 		tap.controller = ctl;
-		tap.tap = NoTouch(root.Button<tk2dSprite>("Spout"));
+		tap.tap = Shut(root.Button<tk2dSprite>("Spout"));
 		PickedItem rag = root.Item("Rag", false);
 		rag.transform.localPosition = new Vector3(1.35f, 0.55f, 0);
 		Door040Rag drag = rag.gameObject.Add<Door040Rag>();
 		drag.uiItem = rag.GetComponent<tk2dUIItem>();
 		drag.controller = ctl;
 		drag.tap = tap.tap;
-		tap.rag = NoTouch(rag);
+		tap.rag = Shut(rag);
 		tap.tile = root.Add("Tile");
 		tap.duck = root.Add("Duck");
-		tap.waterRoundDuck = Off(root.Add("DuckRipple"));
-		tap.plug = NoTouch(root.Button<tk2dSprite>("Plug"));
-		tap.waterRoundPlug = Off(root.Add("PlugRipple"));
-		tap.key = NoTouch(root.Item("Key"));
+		tap.waterRoundDuck = Hidden(root.Add("DuckRipple"));
+		tap.plug = Shut(root.Button<tk2dSprite>("Plug"));
+		tap.waterRoundPlug = Hidden(root.Add("PlugRipple"));
+		tap.key = Shut(root.Item("Key"));
 		tap.water = root.Add("Water");
 		root.Button<Door040OpenThisDoor>("Lock").controller = ctl;
 		GameObject room = Play.Load(40);
@@ -182,7 +143,7 @@ public class Rooms037To046Tests
 		room.Drag("Rag", new Vector3(1.35f, 0, 0));
 		Engine.Run(0.6f);
 		room.Use("Rag");
-		TapTo(room, "Spout", "Tap", "LockTip");
+		Send(room, "Spout", "Tap", "LockTip");
 		room.Use("Key");
 		room.Tap("Lock", "OpenThisDoor");
 		Play.Opened(40);
@@ -193,7 +154,7 @@ public class Rooms037To046Tests
 	{
 		GameObject root = Play.Room(41);
 		RoomController ctl = root.GetComponent<RoomController>();
-		GameObject head = Off(NoTouch(root.Item("PickHead")));
+		GameObject head = Hidden(Shut(root.Item("PickHead")));
 		Door041Plank plank = root.Button<Door041Plank>("Plank");
 		plank.transform.localPosition = new Vector3(-1.34f, -2.57f, -3);
 		plank.controller = ctl;
@@ -202,14 +163,14 @@ public class Rooms037To046Tests
 		cart.gameObject.Add<tk2dSprite>();
 		cart.controller = ctl;
 		cart.plankHead = head;
-		cart.plank = NoTouch(plank);
+		cart.plank = Shut(plank);
 		Door041Pick broken = root.Button<Door041Pick>("BrokenPick");
 		broken.controller = ctl;
-		broken.pick = Off(root.Item("Pick").gameObject);
+		broken.pick = Hidden(root.Item("Pick").gameObject);
 		Door041Rock rocks = root.Button<Door041Rock>("Rocks");
 		rocks.rock1 = root.Add("Rock1");
 		rocks.rock2 = root.Add("Rock2");
-		rocks.key = NoTouch(root.Item("Key"));
+		rocks.key = Shut(root.Item("Key"));
 		root.Button<Door041OpenThisDoor>("Lock").controller = ctl;
 		GameObject room = Play.Load(41);
 		Shake();
@@ -234,11 +195,11 @@ public class Rooms037To046Tests
 		Door042TapIcicle bottom = root.Button<Door042TapIcicle>("IcicleBottom");
 		bottom.gameObject.Add<tk2dSprite>();
 		bottom.controller = ctl;
-		bottom.key = NoTouch(root.Item("Key"));
+		bottom.key = Shut(root.Item("Key"));
 		bottom.key.Add<tk2dSprite>();
 		Door042ShakePhone icicle = root.Add("Icicle").Add<Door042ShakePhone>();
 		icicle.controller = ctl;
-		icicle.icicleBottom = Off(bottom.gameObject);
+		icicle.icicleBottom = Hidden(bottom.gameObject);
 		root.Button<Door042openThisDoor>("Lock").controller = ctl;
 		GameObject room = Play.Load(42);
 		Shake();
@@ -284,7 +245,7 @@ public class Rooms037To046Tests
 			button.nameSprite = "Pressed";
 			button.value = (i + 1).ToString();
 			button.doorController = code;
-			code.buttons[i] = NoTouch(button);
+			code.buttons[i] = Shut(button);
 		}
 		Door044HalfScroll half = root.Button<Door044HalfScroll>("HalfScroll");
 		half.gameObject.Add<Renderer>().enabled = false;
@@ -295,7 +256,7 @@ public class Rooms037To046Tests
 		swipe.controller = ctl;
 		swipe.scroll = half.gameObject;
 		swipe.buttons = code.buttons;
-		half.swipePart = Off(swipe.gameObject);
+		half.swipePart = Hidden(swipe.gameObject);
 		root.Item("Scroll");
 		GameObject room = Play.Load(44);
 		room.Use("Scroll");
@@ -323,26 +284,26 @@ public class Rooms037To046Tests
 		opener.controller = ctl;
 		Door045Wood wood = root.Button<Door045Wood>("Log");
 		wood.controller = ctl;
-		wood.leftWood = Off(NoTouch(root.Item("LeftHalfWood")));
-		wood.rightWood = Off(NoTouch(root.Item("RightHalfWood")));
-		wood.axe = NoTouch(root.Item("Axe"));
+		wood.leftWood = Hidden(Shut(root.Item("LeftHalfWood")));
+		wood.rightWood = Hidden(Shut(root.Item("RightHalfWood")));
+		wood.axe = Shut(root.Item("Axe"));
 		wood.leftWoodWrapper = root.Add("LeftWrapper");
 		wood.rightWoodWrapper = root.Add("RightWrapper");
 		root.Item("FullWoodItem");
 		Door045Oven oven = root.Button<Door045Oven>("Oven");
 		oven.controller = ctl;
-		oven.leftWood = Off(root.Add("LeftInOven"));
-		oven.rightWood = Off(root.Add("RightInOven"));
-		oven.fire = Off(root.Add("Fire"));
-		oven.matchBox = NoTouch(root.Item("MatchBox"));
+		oven.leftWood = Hidden(root.Add("LeftInOven"));
+		oven.rightWood = Hidden(root.Add("RightInOven"));
+		oven.fire = Hidden(root.Add("Fire"));
+		oven.matchBox = Shut(root.Item("MatchBox"));
 		oven.rightWoodItem = wood.rightWood;
-		oven.particles = Off(root.Add("Steam"));
+		oven.particles = Hidden(root.Add("Steam"));
 		Door045Valve valve = root.Button<Door045Valve>("Valve");
 		valve.controller = ctl;
 		valve.valve = opener;
 		valve.particles = new[] { oven.particles.Add("Steam1").Add<ParticleSystem>(), oven.particles.Add("Steam2").Add<ParticleSystem>() };
 		valve.barometrs = new[] { root.Add("Barometer1").Add<Door045Baromert>(), root.Add("Barometer2").Add<Door045Baromert>() };
-		oven.valve = NoTouch(valve);
+		oven.valve = Shut(valve);
 		GameObject room = Play.Load(45);
 		room.Use("FullWoodItem");
 		room.Tap("Log", "ClickWoodWrapper");
@@ -370,22 +331,22 @@ public class Rooms037To046Tests
 		frame.controller = ctl;
 		frame.fragmentsWrapper = frame.gameObject;
 		frame.doorFragments = new GameObject[4];
-		for (int i = 0; i < 4; i++) frame.doorFragments[i] = Off(frame.gameObject.Add("Slot" + i));
+		for (int i = 0; i < 4; i++) frame.doorFragments[i] = Hidden(frame.gameObject.Add("Slot" + i));
 		frame.shake = root.Add("Lighter").Add<Door046ShakePhone>();
 		frame.shake.controller = ctl;
-		frame.shake.fragmentOnLighter = NoTouch(root.Item("Fragment2"));
+		frame.shake.fragmentOnLighter = Shut(root.Item("Fragment2"));
 		Door046SlideFan fan = root.Button<Door046SlideFan>("Fan");
 		fan.transform.localPosition = new Vector3(-1.5f, -1.7f, -2);
 		fan.controller = ctl;
-		fan.fragmentOutFan = NoTouch(root.Item("Fragment3"));
-		frame.fan = NoTouch(fan);
+		fan.fragmentOutFan = Shut(root.Item("Fragment3"));
+		frame.fan = Shut(fan);
 		PickedItem key = root.Item("Key");
 		frame.key = key.gameObject.Add<Door046KeyForBox>();
 		frame.key.roomController = ctl;
 		frame.key.box = root.Button<tk2dSprite>("Box").gameObject;
-		frame.key.boxPart = Off(root.Add("BoxPart"));
-		frame.key.fragmentOnBox = Off(root.Item("Fragment4").gameObject);
-		NoTouch(key);
+		frame.key.boxPart = Hidden(root.Add("BoxPart"));
+		frame.key.fragmentOnBox = Hidden(root.Item("Fragment4").gameObject);
+		Shut(key);
 		root.Item("Fragment1");
 		Input.acceleration = Rest;
 		GameObject room = Play.Load(46);
@@ -404,7 +365,7 @@ public class Rooms037To046Tests
 		Input.acceleration = Rest;
 		Engine.Run(0.6f);
 		room.Use("Key");
-		TapTo(room, "Box", "Key", "OpenBox");
+		Send(room, "Box", "Key", "OpenBox");
 		room.Use("Fragment4");
 		room.Tap("Fragments", "AddedFragment");
 		Play.Opened(46);

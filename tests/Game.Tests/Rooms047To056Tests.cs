@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class Rooms047To056Tests
 {
@@ -14,38 +15,6 @@ public class Rooms047To056Tests
 		return root;
 	}
 
-	/// <summary>An object the prefab holds inactive.</summary>
-	static GameObject Off(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
-	}
-
-	/// <summary>An object whose collider the prefab holds off, until the room turns it on.</summary>
-	static GameObject Shut(Component c)
-	{
-		c.collider.enabled = false;
-		return c.gameObject;
-	}
-
-	/// <summary>The room's keypad, hidden, with keys 0-9; its code is scene data.</summary>
-	static KeyboardController Keypad(GameObject root, string code)
-	{
-		KeyboardController keypad = Off(root.Add("Keypad")).Add<KeyboardController>();
-		keypad.validValue = code;
-		for (int key = 0; key < 10; key++) {
-			KeyboardButton button = keypad.gameObject.Button<KeyboardButton>("Key" + key);
-			button.value = key.ToString();
-			button.keyboardController = keypad;
-		}
-		return keypad;
-	}
-
-	static void Type(GameObject room, string code)
-	{
-		foreach (char c in code) room.Tap("Key" + c);
-	}
-
 	/// <summary>A finger on the screen in that phase for the given seconds, then lifted.</summary>
 	static void Hold(TouchPhase phase, float seconds)
 	{
@@ -56,21 +25,13 @@ public class Rooms047To056Tests
 		Input.touches = new Touch[0];
 	}
 
-	/// <summary>A tap on an object whose UI item sends its message to another object (its send-message target).</summary>
-	static void Send(GameObject room, string tapped, string target, string method)
-	{
-		Assert.True(Engine.Tap(room.Find(tapped)), tapped + " can't be touched");
-		Engine.SendMessage(room.Find(target), method);
-		Engine.Step();
-	}
-
 	[Fact]
 	public void Level047ShakeDownTheVaseLoadTheGunShootTheKeyDown()
 	{
 		GameObject root = Room(47);
 		Door047ShakePhone vase = root.Add("Vase").Add<Door047ShakePhone>();
 		vase.controller = rc;
-		vase.brokenVase = Off(root.Add("BrokenVase"));
+		vase.brokenVase = Hidden(root.Add("BrokenVase"));
 		vase.brokenVase.Item("Patron");
 		Door047Gun gun = root.Button<Door047Gun>("Gun");
 		gun.controller = rc;
@@ -78,7 +39,7 @@ public class Rooms047To056Tests
 		gun.gameObject.Add<PickedItem>().enabled = false;
 		Door047Shot shot = root.Button<Door047Shot>("CeilingVase");
 		shot.controller = rc;
-		shot.brokenSilingVase = Off(root.Add("BrokenCeilingVase"));
+		shot.brokenSilingVase = Hidden(root.Add("BrokenCeilingVase"));
 		shot.brokenSilingVase.Item("Key");
 		root.Button<Door047OpenThisDoor>("Lock").controller = rc;
 		GameObject room = Play.Load(47);
@@ -102,8 +63,8 @@ public class Rooms047To056Tests
 		Door048Knife picture = root.Button<Door048Knife>("Picture");
 		picture.controller = rc;
 		picture.gameObject.Add<tk2dSprite>();
-		picture.cut = Off(root.Add("Cut"));
-		picture.key = Off(root.Item("Key").gameObject);
+		picture.cut = Hidden(root.Add("Cut"));
+		picture.key = Hidden(root.Item("Key").gameObject);
 		Door048Button button = root.Button<Door048Button>("Button");
 		button.controller = rc;
 		button.buttonDoor = root.Add("ButtonDoor");
@@ -125,12 +86,12 @@ public class Rooms047To056Tests
 		root.Item("Hummer");
 		Door049TapToBox box = root.Button<Door049TapToBox>("Box");
 		box.gameObject.Add<tk2dSprite>();
-		box.boxFirstPlan = Off(root.Add("BoxFront"));
-		box.saw = Off(root.Item("Saw").gameObject);
+		box.boxFirstPlan = Hidden(root.Add("BoxFront"));
+		box.saw = Hidden(root.Item("Saw").gameObject);
 		Door049OpenLock padlock = root.Button<Door049OpenLock>("Lock");
 		padlock.controller = rc;
 		padlock.lock1 = padlock.gameObject.Add("Lock1");
-		padlock.lock2 = Off(padlock.gameObject.Add("Lock2"));
+		padlock.lock2 = Hidden(padlock.gameObject.Add("Lock2"));
 		padlock.zasov = root.Add("Bolt");
 		padlock.firstDoor = root.Add("FirstDoor");
 		root.Button<Door049PresToLever>("Lever").controller = rc;
@@ -215,14 +176,14 @@ public class Rooms047To056Tests
 		ghost.matchBox = Shut(root.Item("MatchBox"));
 		Door052Candle candle = root.Button<Door052Candle>("Candle");
 		candle.controller = rc;
-		candle.flame = Off(root.Add("Flame"));
+		candle.flame = Hidden(root.Add("Flame"));
 		candle.flame.Add<Door052Flame>();
 		candle.gameObject.Add<PickedItem>().enabled = false;
 		Door052CandlePlase place = root.Button<Door052CandlePlase>("Candlestick");
 		place.controller = rc;
 		place.ghost = ghost.gameObject;
 		place.picture = root.Add("Picture");
-		place.candle = Off(root.Add("CandleLit"));
+		place.candle = Hidden(root.Add("CandleLit"));
 		root.Item("Key");
 		Door052OpenThisDoor exit = root.Button<Door052OpenThisDoor>("Lock");
 		exit.controller = rc;
@@ -282,8 +243,8 @@ public class Rooms047To056Tests
 		Door054RotateCircle circle = root.Button<Door054RotateCircle>("Circle");
 		circle.controller = rc;
 		circle.circle = circle.gameObject;
-		circle.dot = Off(root.Add("Dot"));
-		circle.lightCircle = Off(root.Add("LightCircle"));
+		circle.dot = Hidden(root.Add("Dot"));
+		circle.lightCircle = Hidden(root.Add("LightCircle"));
 		circle.bottomCircle = root.Add("BottomCircle");
 		circle.lampItem = Shut(root.Item("LampItem"));
 		root.Item("Rag");

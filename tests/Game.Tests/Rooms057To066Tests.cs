@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 /// <summary>Levels 057 to 066, each played through its prefab's entry points as a player would.</summary>
 public class Rooms057To066Tests
@@ -14,12 +15,6 @@ public class Rooms057To066Tests
 		GameObject root = Play.Room(id);
 		rc = root.GetComponent<RoomController>();
 		return root;
-	}
-
-	static GameObject Hidden(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
 	}
 
 	/// <summary>A collider off until the room turns it on.</summary>

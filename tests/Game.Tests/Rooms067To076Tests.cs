@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class Rooms067To076Tests
 {
@@ -20,38 +21,6 @@ public class Rooms067To076Tests
 		return go;
 	}
 
-	/// <summary>The object, with its collider off until the room turns it on.</summary>
-	static GameObject Off(Component c)
-	{
-		c.collider.enabled = false;
-		return c.gameObject;
-	}
-
-	static GameObject Hidden(GameObject go)
-	{
-		go.SetActive(false);
-		return go;
-	}
-
-	/// <summary>The room's keypad, hidden, with keys Key0..Key9, and the code set in the scene.</summary>
-	static KeyboardController Keypad(GameObject root, string code)
-	{
-		KeyboardController pad = root.Add("Keypad").Add<KeyboardController>();
-		pad.validValue = code;
-		for (int key = 0; key < 10; key++) {
-			KeyboardButton button = pad.gameObject.Button<KeyboardButton>("Key" + key);
-			button.value = key.ToString();
-			button.keyboardController = pad;
-		}
-		Hidden(pad.gameObject);
-		return pad;
-	}
-
-	static void Type(GameObject room, string code)
-	{
-		foreach (char c in code) room.Tap("Key" + c);
-	}
-
 	static void Touches(TouchPhase phase) { Input.touches = new[] { new Touch { phase = phase } }; }
 
 	[Fact]
@@ -66,11 +35,11 @@ public class Rooms067To076Tests
 		fire.enabled = false;
 		perrot.controller = cannon.controller = fire.controller = rc;
 		perrot.perrot = perrot.gameObject;
-		perrot.cannon = Off(cannon);
+		perrot.cannon = Shut(cannon);
 		fire.ball = root.Add("CannonBall");
 		fire.feather = root.Add("Feather");
 		perrot.key = fire.key = root.Item("Key").gameObject;
-		fire.matchbox = Off(root.Item("MatchBox"));
+		fire.matchbox = Shut(root.Item("MatchBox"));
 		root.Item("Ball");
 		root.Button<Door067OpenThisDoor>("Lock").controller = rc;
 		GameObject room = Play.Load(67);
@@ -102,7 +71,7 @@ public class Rooms067To076Tests
 		generator.gameObject.Add<Animator>().enabled = false;
 		Door068Lever lever = root.Button<Door068Lever>("Lever");
 		generator.controller = lever.controller = rc;
-		generator.lever = Off(lever);
+		generator.lever = Shut(lever);
 		lever.display = Sprite(root, "Display");
 		lever.glow = Sprite(root, "Glow", 0);
 		root.Item("Gas");
@@ -204,7 +173,7 @@ public class Rooms067To076Tests
 		Door072Glass glass = root.Button<Door072Glass>("Glass");
 		glass.gameObject.Add<tk2dSprite>();
 		glass.controller = weight.controller = rc;
-		glass.weight = Off(weight);
+		glass.weight = Shut(weight);
 		glass.florGlass = Hidden(root.Add("FloorGlass"));
 		weight.weight2 = root.Add("Weight2");
 		weight.minArrow = root.Add("MinuteHand");
@@ -212,7 +181,7 @@ public class Rooms067To076Tests
 		weight.bird = root.Add("Bird");
 		weight.keyWrapper = root.Add("KeyWrapper");
 		weight.keyWrapper.transform.localEulerAngles = new Vector3(0, 0, 90);
-		weight.key = Off(weight.keyWrapper.Item("Key"));
+		weight.key = Shut(weight.keyWrapper.Item("Key"));
 		root.Item("CandleStick");
 		root.Button<Door072OpenThisDoor>("Lock").controller = rc;
 		GameObject room = Play.Load(72);
@@ -237,20 +206,20 @@ public class Rooms067To076Tests
 		bonfire.dryGrass = Hidden(root.Add("DryGrass"));
 		string[] parts = { "Wood2Item", "Wood3Item", "Stick1Item", "Wood1Item", "Stick2Item" };
 		bonfire.items = new GameObject[5];
-		for (int i = 0; i < 5; i++) bonfire.items[i] = Off(root.Item(parts[i]));
+		for (int i = 0; i < 5; i++) bonfire.items[i] = Shut(root.Item(parts[i]));
 		root.Item("DryGrassItem");
 		Door073MakeFire fire = bonfire.gameObject.Add<Door073MakeFire>();
 		fire.bonfireController = bonfire;
 		fire.flame = root.Add("Fire");
-		fire.torchItem = Off(root.Item("TorchItem"));
+		fire.torchItem = Shut(root.Item("TorchItem"));
 		Door073Torch torch = root.Button<Door073Torch>("Torch");
 		torch.gameObject.Add<Renderer>().enabled = false;
-		bonfire.torch = Off(torch);
+		bonfire.torch = Shut(torch);
 		bonfire.torchFlameItem = torch.torchFlame = Hidden(fire.torchItem.Add("TorchFlame"));
 		torch.flame = Hidden(root.Add("TorchLight"));
 		torch.darkness = Sprite(root, "Darkness");
 		Door073OpenThisDoor exit = root.Button<Door073OpenThisDoor>("Button");
-		torch.button = Off(exit);
+		torch.button = Shut(exit);
 		bonfire.controller = fire.controller = torch.controller = exit.controller = rc;
 		GameObject room = Play.Load(73);
 		foreach (string part in new[] { "DryGrassItem", "Wood1Item", "Wood2Item", "Wood3Item", "Stick1Item" }) {
@@ -282,7 +251,7 @@ public class Rooms067To076Tests
 		giliotin.text = Sprite(root, "Text");
 		giliotin.hook = root.Add("Hook");
 		giliotin.keyWrapper = root.Add("KeyWrapper");
-		giliotin.key = Off(root.Item("Key"));
+		giliotin.key = Shut(root.Item("Key"));
 		Door074Button button = root.Button<Door074Button>("Button");
 		button.open = Hidden(root.Add("LockOpen"));
 		button.closed = root.Add("LockClosed");
@@ -307,12 +276,12 @@ public class Rooms067To076Tests
 		button.keyboardController = root.Add<Door075KeyboardEventsHandler>().keyboardController = pad;
 		Door075Handle handle = root.Button<Door075Handle>("Handle");
 		handle.animator = handle.gameObject.Add<Animator>();
-		handle.key = Off(root.Add("Key").Add<Collider>());
+		handle.key = Shut(root.Add("Key").Add<Collider>());
 		GameObject wrapper = root.Add("GhostWrapper");
 		Door075Ghost ghost = Sprite(wrapper, "Ghost", 0).Add<Door075Ghost>();
 		ghost.foot = Sprite(wrapper, "Foot", 0).GetComponent<tk2dSprite>();
 		ghost.ghostWrapper = wrapper;
-		ghost.handle = Off(handle);
+		ghost.handle = Shut(handle);
 		ghost.key = handle.key;
 		Door075Light light = root.Button<Door075Light>("Light");
 		light.animator = light.gameObject.Add<Animator>();
@@ -335,7 +304,7 @@ public class Rooms067To076Tests
 		GameObject root = Room(76);
 		Door076Arrow arrow = root.Button<Door076Arrow>("Arrow");
 		arrow.light = Sprite(root, "Light", 0);
-		arrow.axe = Off(root.Item("Axe"));
+		arrow.axe = Shut(root.Item("Axe"));
 		Door076Axe hole = root.Button<Door076Axe>("Hole");
 		hole.gameObject.Add<Renderer>().enabled = false;
 		hole.key = Hidden(root.Item("Key").gameObject);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class Rooms077To086Tests
 {
@@ -11,20 +12,6 @@ public class Rooms077To086Tests
 		GameObject root = Play.Room(id);
 		rc = root.GetComponent<RoomController>();
 		return root;
-	}
-
-	/// <summary>A hidden keypad with keys 0-9 and the room's code.</summary>
-	static KeyboardController Keypad(GameObject root, string code)
-	{
-		KeyboardController k = root.Add("Keypad").Add<KeyboardController>();
-		k.validValue = code;
-		for (int n = 0; n < 10; n++) {
-			KeyboardButton b = k.gameObject.Button<KeyboardButton>("Key" + n);
-			b.value = n.ToString();
-			b.keyboardController = k;
-		}
-		k.gameObject.SetActive(false);
-		return k;
 	}
 
 	static void Type(GameObject room, string code)

@@ -1,23 +1,10 @@
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class Rooms087To100Tests
 {
 	static RoomController C(GameObject root) { return root.GetComponent<RoomController>(); }
-
-	/// <summary>The room's hidden keypad with its ten keys and the code (scene data).</summary>
-	static KeyboardController Keypad(GameObject root, string code)
-	{
-		KeyboardController pad = root.Add("Keypad").Add<KeyboardController>();
-		pad.validValue = code;
-		for (int k = 0; k < 10; k++) {
-			KeyboardButton key = pad.gameObject.Button<KeyboardButton>("Key" + k);
-			key.value = k.ToString();
-			key.keyboardController = pad;
-		}
-		pad.gameObject.SetActive(false);
-		return pad;
-	}
 
 	/// <summary>Opens the keypad with its button and types the code.</summary>
 	static void Type(GameObject room, string code)
@@ -40,12 +27,6 @@ public class Rooms087To100Tests
 		Engine.Release(go);
 		Engine.Step();
 	}
-
-	/// <summary>Inactive in the prefab until the room shows it.</summary>
-	static GameObject Hidden(GameObject go) { go.SetActive(false); return go; }
-
-	/// <summary>Its collider off in the prefab until the room turns it on.</summary>
-	static GameObject Shut(Component c) { c.collider.enabled = false; return c.gameObject; }
 
 	[Fact]
 	public void Level087BoardAsideThenTheCode()
