@@ -2,8 +2,9 @@ using System.Reflection;
 using UnityEngine;
 
 /// <summary>
-/// The engine's part that scenes and prefabs (engine data, not here) would play: the objects the scripts look up,
-/// the RoomButton prefab and a bare prefab for each room. The start program and the tests build it here.
+/// The engine's part that scenes and prefabs (engine data, not here) would play: the objects the scripts look up
+/// (game manager, menus, inventory, camera, UI manager, background music), the RoomButton prefab and a bare
+/// prefab for each room. The start program and the tests build it here.
 /// </summary>
 public static class Scene
 {
@@ -18,6 +19,7 @@ public static class Scene
 		Object("Main Camera", world).AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
 		world.transform.FindChild("Main Camera").gameObject.tag = "MainCamera";
 		Object("tk2dUIManager", world).AddComponent<tk2dUIManager>();
+		Object("BackgroundAudio", world).AddComponent<AudioSource>();
 
 		GameObject managerObject = Object("GameManager", world);
 		managerObject.tag = "GameManager";

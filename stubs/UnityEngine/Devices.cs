@@ -6,7 +6,14 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public float volume = 1;
+		float volumeValue = 1;
+
+		/// <summary>Kept within 0..1, as the engine clamps it.</summary>
+		public float volume
+		{
+			get { return volumeValue; }
+			set { volumeValue = System.Math.Clamp(value, 0f, 1f); }
+		}
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Engine.sounds.Add(clip); }
 	}

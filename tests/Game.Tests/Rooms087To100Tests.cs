@@ -404,8 +404,6 @@ public class Rooms087To100Tests
 	public void Level100ScissorsCutTheRedLineAndHelpShows()
 	{
 		GameObject root = Play.Room(100);
-		// The game's music, a main-scene object (not in Scene.Build) that room 100 fades out.
-		new GameObject("BackgroundAudio").AddComponent<AudioSource>();
 		Door100RedLine line = root.Button<Door100RedLine>("RedLine");
 		line.controller = C(root);
 		line.helpAnimator = root.Add("Help").Add<Animator>();
