@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum LeanTweenType { linear, easeSpring }
+public enum LeanTweenType { easeSpring }
 
 public class LTDescr
 {
