@@ -10,6 +10,8 @@ using Xunit;
 public static class Play
 {
 	public static GameManager manager;
+	/// <summary>The RoomController of the prefab that Room made last.</summary>
+	public static RoomController rc;
 
 	/// <summary>A fresh scene (empty prefs) after its first frame.</summary>
 	public static GameManager Start()
@@ -24,7 +26,8 @@ public static class Play
 	public static GameObject Room(int id)
 	{
 		Start();
-		return Scene.Room(id).gameObject;
+		rc = Scene.Room(id);
+		return rc.gameObject;
 	}
 
 	/// <summary>Loads the room as a level button does, and runs its first frame.</summary>

@@ -6,13 +6,6 @@ using static Play;
 
 public class Rooms002To022Tests
 {
-	static GameObject Room(int id, out RoomController rc)
-	{
-		GameObject root = Play.Room(id);
-		rc = root.GetComponent<RoomController>();
-		return root;
-	}
-
 	/// <summary>A sprite with its collection (names in id order, comma-separated) showing the given one.</summary>
 	static tk2dSprite Sprite(GameObject go, string names, string shown)
 	{
@@ -25,7 +18,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level002TheStoneBreaksTheVaseAndShowsTheKey()
 	{
-		GameObject root = Room(2, out RoomController rc);
+		GameObject root = Play.Room(2);
 		Door002Vase vase = root.Button<Door002Vase>("Vase");
 		vase.gameObject.Add<tk2dSprite>();
 		vase.controller = rc;
@@ -42,7 +35,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level003TheCordLightsTheLampAndTheButtonOpens()
 	{
-		GameObject root = Room(3, out RoomController rc);
+		GameObject root = Play.Room(3);
 		Door003Lamp lamp = root.Button<Door003Lamp>("Lamp");
 		lamp.controller = rc;
 		lamp.lampLight = Hidden(root.Add("LampLight"));
@@ -61,7 +54,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level005TheWindowClosedTheFiveCandlesLitOpen()
 	{
-		GameObject root = Room(5, out RoomController rc);
+		GameObject root = Play.Room(5);
 		Door005Controller candles = root.Add<Door005Controller>();
 		candles.controller = rc;
 		candles.candle = new GameObject[5];
@@ -87,7 +80,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level006TheCodeOnTheButtonsOpens()
 	{
-		GameObject root = Room(6, out RoomController rc);
+		GameObject root = Play.Room(6);
 		Door006Controller lockpad = root.Add("Lock").Add<Door006Controller>();
 		lockpad.validValue = "4213";
 		lockpad.controller = rc;
@@ -107,7 +100,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level007SwipeTheGiftCutItOpenAndUseTheKey()
 	{
-		GameObject root = Room(7, out RoomController rc);
+		GameObject root = Play.Room(7);
 		Door007SwipeGift swipe = root.Button<Door007SwipeGift>("Gift");
 		swipe.transform.localPosition = new Vector3(1.74f, -2.35f, -1);
 		swipe.gameObject.Add<tk2dSprite>();
@@ -132,7 +125,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level008ButtonsOneAndThreeLightEveryLamp()
 	{
-		GameObject root = Room(8, out RoomController rc);
+		GameObject root = Play.Room(8);
 		Door008Controller panel = root.Add<Door008Controller>();
 		panel.controller = rc;
 		panel.lamps = new GameObject[6];
@@ -155,7 +148,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level009TurnTheWheelAndPullTheLeverForEachPicture()
 	{
-		GameObject root = Room(9, out RoomController rc);
+		GameObject root = Play.Room(9);
 		GameObject game = root.Add("Game");
 		Door009Controller check = game.Add<Door009Controller>();
 		Door009Wheel wheel = game.Button<Door009Wheel>("Wheel");
@@ -192,7 +185,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level010AShakeDropsTheWeightThatSmashesTheBox()
 	{
-		GameObject root = Room(10, out RoomController rc);
+		GameObject root = Play.Room(10);
 		Door010Controller shake = root.Add<Door010Controller>();
 		shake.roomController = rc;
 		shake.actionHint = root.Add("ActionHint").Add<Animator>();
@@ -218,7 +211,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level016BothPiecesDraggedIntoPlaceOpen()
 	{
-		GameObject root = Room(16, out RoomController rc);
+		GameObject root = Play.Room(16);
 		Door016Controller puzzle = root.Add<Door016Controller>();
 		puzzle.controller = rc;
 		puzzle.pieces = new Door016Pazzle[2];
@@ -240,7 +233,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level017ThePasswordOnTheButtonsOpens()
 	{
-		GameObject root = Room(17, out RoomController rc);
+		GameObject root = Play.Room(17);
 		Door017Controller pad = root.Add<Door017Controller>();
 		pad.validPassword = "3142";
 		pad.controller = rc;
@@ -261,7 +254,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level018TurnTheContactsToFixTheWire()
 	{
-		GameObject root = Room(18, out RoomController rc);
+		GameObject root = Play.Room(18);
 		Door018Wire wire = root.Button<Door018Wire>("Wire");
 		wire.gameObject.Add<tk2dSprite>();
 		wire.wire = wire.gameObject;
@@ -296,7 +289,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level019MapAndConductorsOnTheTableThenHoldBothLevers()
 	{
-		GameObject root = Room(19, out RoomController rc);
+		GameObject root = Play.Room(19);
 		Door019Table table = root.Button<Door019Table>("Table");
 		table.controller = rc;
 		table.actionHint = root.Add("ActionHint").Add<Animator>();
@@ -335,7 +328,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level020TheEnigmaSpellsOpen()
 	{
-		GameObject root = Room(20, out RoomController rc);
+		GameObject root = Play.Room(20);
 		GameObject game = root.Add("MiniGame");
 		game.Add<Animator>();
 		Door020MiniGame mini = game.Add<Door020MiniGame>();
@@ -360,7 +353,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level021ScrewdriverSwitchesHatchAndCrowbar()
 	{
-		GameObject root = Room(21, out RoomController rc);
+		GameObject root = Play.Room(21);
 		Door021Bag bag = root.Button<Door021Bag>("Bag");
 		bag.sprite = bag.gameObject.Add<tk2dSprite>();
 		bag.controller = rc;
@@ -410,7 +403,7 @@ public class Rooms002To022Tests
 	[Fact]
 	public void Level022TheDetectorFindsTheChestTheShovelOpensItOnTheStone()
 	{
-		GameObject root = Room(22, out RoomController rc);
+		GameObject root = Play.Room(22);
 		Doo022Chest chest = root.Button<Doo022Chest>("Chest");
 		chest.controller = rc.door.gameObject.Add<Door022Door>();
 		chest.cap = chest.gameObject.Add("Cap").Add<tk2dSprite>();

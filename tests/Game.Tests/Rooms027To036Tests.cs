@@ -6,8 +6,6 @@ using static Play;
 /// <summary>Levels 027 to 036, each played to its open door as a player would.</summary>
 public class Rooms027To036Tests
 {
-	static RoomController Ctl(GameObject root) { return root.GetComponent<RoomController>(); }
-
 	/// <summary>A press held for the given seconds: the UI item sends OnDown on press and OnUp on release.</summary>
 	static void Hold(GameObject room, string name, float seconds)
 	{
@@ -36,10 +34,10 @@ public class Rooms027To036Tests
 		Door027Chair chair = root.Button<Door027Chair>("Chair");
 		chair.transform.localPosition = new Vector3(-0.8f, -1.9f, 0);
 		chair.collider.enabled = false;
-		chair.controller = Ctl(root);
+		chair.controller = rc;
 		chair.bearBody = bear.gameObject;
 		Door027Gost gost = root.Button<Door027Gost>("Gost");
-		gost.controller = Ctl(root);
+		gost.controller = rc;
 		gost.chair = chair.gameObject;
 		gost.bearHead = root.Add("BearHead");
 		gost.bearHead.Add<Collider>().enabled = false;
@@ -59,12 +57,12 @@ public class Rooms027To036Tests
 		Door028SlideBook slide = root.Button<Door028SlideBook>("Shelf");
 		slide.transform.localPosition = new Vector3(-1.75f, -0.05f, 0);
 		slide.enabled = false;
-		slide.controller = Ctl(root);
+		slide.controller = rc;
 		slide.box = Hidden(root.Add("Box"));
 		slide.box.Item("Key");
 		slide.gameObject.Add<Renderer>().enabled = false;
-		slide.gameObject.Add<Door028Book>().controller = Ctl(root);
-		root.Button<Door028Controller>("Lock").controller = Ctl(root);
+		slide.gameObject.Add<Door028Book>().controller = rc;
+		root.Button<Door028Controller>("Lock").controller = rc;
 		GameObject room = Play.Load(28);
 		room.Use("Book");
 		room.Tap("Shelf", "ClickOnBook");
@@ -80,10 +78,10 @@ public class Rooms027To036Tests
 		GameObject root = Play.Room(29);
 		root.Item("Molot");
 		Door029Dinamometr tester = root.Button<Door029Dinamometr>("Dinamometr");
-		tester.controller = Ctl(root);
+		tester.controller = rc;
 		tester.shaiba = root.Add("Shaiba");
 		tester.key = Hidden(root.Item("Key").gameObject);
-		root.Button<Door029Controller>("Lock").controller = Ctl(root);
+		root.Button<Door029Controller>("Lock").controller = rc;
 		GameObject room = Play.Load(29);
 		room.Use("Molot");
 		Hold(room, "Dinamometr", 1.6f);
@@ -99,13 +97,13 @@ public class Rooms027To036Tests
 		GameObject root = Play.Room(30);
 		Door030Food food = root.Button<Door030Food>("Food");
 		food.transform.localPosition = new Vector3(-1, -1.5f, 0);
-		food.controller = Ctl(root);
+		food.controller = rc;
 		food.rat = root.Item("Rat", false).gameObject;
 		food.rat.Add<tk2dSprite>();
 		PickedItem key = root.Item("Key", false);
 		key.gameObject.Add<tk2dSprite>();
-		key.gameObject.Add<Door030Key>().controller = Ctl(root);
-		root.Button<Door030Controller>("Lock").controller = Ctl(root);
+		key.gameObject.Add<Door030Key>().controller = rc;
+		root.Button<Door030Controller>("Lock").controller = rc;
 		GameObject room = Play.Load(30);
 		room.Drag("Food", new Vector3(0, -1.5f, 0));
 		Engine.Run(1.2f);
@@ -123,16 +121,16 @@ public class Rooms027To036Tests
 		GameObject root = Play.Room(31);
 		Door031Rock rock = root.Button<Door031Rock>("Rock");
 		rock.transform.localPosition = new Vector3(-1.5f, -2, 0);
-		rock.controller = Ctl(root);
+		rock.controller = rc;
 		rock.showel = root.Item("Showel", false).gameObject;
 		Door031Showel showel = rock.showel.Add<Door031Showel>();
-		showel.controller = Ctl(root);
+		showel.controller = rc;
 		showel.enabled = false;
 		Door031Box box = root.Button<Door031Box>("Box");
 		box.gameObject.Add<Renderer>().enabled = false;
 		box.boxPart = Hidden(root.Add("BoxPart"));
 		box.key = Hidden(root.Item("Key").gameObject);
-		root.Button<Door031Lock>("Lock").controller = Ctl(root);
+		root.Button<Door031Lock>("Lock").controller = rc;
 		GameObject room = Play.Load(31);
 		room.Drag("Rock", new Vector3(0, -2, 0));
 		Engine.Run(0.3f);
@@ -161,7 +159,7 @@ public class Rooms027To036Tests
 		Door032Wire wire = root.Button<Door032Wire>("Wire");
 		wire.collider.enabled = false;
 		wire.gameObject.Add<tk2dSprite>();
-		wire.controller = Ctl(root);
+		wire.controller = rc;
 		wire.doorController = controller;
 		controller.wire = wire.gameObject;
 		root.Item("Axe");
@@ -181,7 +179,7 @@ public class Rooms027To036Tests
 		KeyboardController keypad = Keypad(root, "1945");
 		Door033KeyboardButton opener = root.Button<Door033KeyboardButton>("KeyboardButton");
 		opener.keyboardController = keypad;
-		opener.controller = Ctl(root);
+		opener.controller = rc;
 		opener.collider.enabled = false;
 		Door033Controller controller = root.Add<Door033Controller>();
 		controller.keyboardController = keypad;
@@ -189,10 +187,10 @@ public class Rooms027To036Tests
 		PickedItem paper = root.Item("PaperJank");
 		paper.collider.enabled = false;
 		Door033Basket basket = root.Add("Basket").Add<Door033Basket>();
-		basket.controller = Ctl(root);
+		basket.controller = rc;
 		basket.paper = paper.gameObject;
 		Door033Typewriter typewriter = root.Button<Door033Typewriter>("Typewriter");
-		typewriter.controller = Ctl(root);
+		typewriter.controller = rc;
 		typewriter.keyboard = opener.gameObject;
 		typewriter.paperIn = Hidden(root.Add("PaperIn"));
 		typewriter.paperOut = Hidden(root.Add("PaperOut"));
@@ -220,15 +218,15 @@ public class Rooms027To036Tests
 		hand.gameObject.Add<tk2dSprite>();
 		hand.hand = hand.gameObject;
 		hand.items = dials;
-		hand.controller = Ctl(root);
+		hand.controller = rc;
 		hand.actionHint = hand.gameObject.Add<Animator>();
 		PickedItem item = root.Item("Key");
 		Door034Key key = item.gameObject.Add<Door034Key>();
-		key.controller = Ctl(root);
+		key.controller = rc;
 		key.hand = hand.gameObject;
 		key.buttons = dials;
 		Door034Lever lever = root.Button<Door034Lever>("Lever");
-		lever.controller = Ctl(root);
+		lever.controller = rc;
 		lever.buttons = dials;
 		lever.hand = hand.gameObject;
 		lever.key = Hidden(item.gameObject);
@@ -253,7 +251,7 @@ public class Rooms027To036Tests
 	{
 		GameObject root = Play.Room(35);
 		Door035Controller controller = root.Add<Door035Controller>();
-		controller.controller = Ctl(root);
+		controller.controller = rc;
 		controller.symbols = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
 			tk2dSprite sprite = root.Button<Door035Symbol>("Symbol" + i).gameObject.Add<tk2dSprite>();
@@ -272,19 +270,19 @@ public class Rooms027To036Tests
 		GameObject root = Play.Room(36);
 		Door036LeftDoor left = root.Button<Door036LeftDoor>("LeftDoor");
 		left.transform.localPosition = new Vector3(-1.2f, 0.15f, 0);
-		left.controller = Ctl(root);
+		left.controller = rc;
 		left.enabled = false;
 		Door036RightDoor right = root.Button<Door036RightDoor>("RightDoor");
 		right.transform.localPosition = new Vector3(1.1f, 0.15f, 0);
-		right.controller = Ctl(root);
+		right.controller = rc;
 		right.leftDoor = left.gameObject;
 		right.enabled = false;
 		GameObject[] doors = { left.gameObject, right.gameObject };
 		Door036Button button = root.Button<Door036Button>("Button");
-		button.controller = Ctl(root);
+		button.controller = rc;
 		button.doors = doors;
 		Door036Controller controller = root.Add<Door036Controller>();
-		controller.controller = Ctl(root);
+		controller.controller = rc;
 		controller.doors = doors;
 		GameObject room = Play.Load(36);
 		room.Tap("Button");

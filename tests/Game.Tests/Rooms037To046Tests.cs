@@ -46,20 +46,19 @@ public class Rooms037To046Tests
 	public void Level038TheLeverOpensTheSafeAndItsKeyTheDoor()
 	{
 		GameObject root = Play.Room(38);
-		RoomController ctl = root.GetComponent<RoomController>();
 		Door038CrackWall wall = root.Button<Door038CrackWall>("Wall");
 		wall.gameObject.Add<tk2dSprite>();
-		wall.controller = ctl;
+		wall.controller = rc;
 		wall.safe = Hidden(root.Add("Safe"));
 		wall.safe.Add<tk2dSprite>();
 		wall.lever = root.Item("LeverItem", false).gameObject;
 		Door038Lever lever = root.Button<Door038Lever>("Lever");
-		lever.controller = ctl;
+		lever.controller = rc;
 		lever.safe = wall.safe;
 		lever.safeDoor = Hidden(root.Add("SafeDoor"));
 		lever.key = Hidden(root.Item("Key").gameObject);
 		root.Button<Door038PlaceForLever>("LeverPlace").lever = Hidden(lever.gameObject);
-		root.Button<Door038OpenDoor>("Lock").controller = ctl;
+		root.Button<Door038OpenDoor>("Lock").controller = rc;
 		GameObject room = Play.Load(38);
 		for (int i = 0; i < 3; i++) room.Tap("Wall", "CrackWall");
 		room.Use("LeverItem");
@@ -75,28 +74,27 @@ public class Rooms037To046Tests
 	public void Level039TheLitLighterUncoversTheButton()
 	{
 		GameObject root = Play.Room(39);
-		RoomController ctl = root.GetComponent<RoomController>();
 		Door039DrugBox box = root.Button<Door039DrugBox>("Box");
 		box.transform.localPosition = new Vector3(-1, -2.2f, 0);
-		box.controller = ctl;
+		box.controller = rc;
 		box.lightBulb = Shut(root.Item("LightBulb"));
 		Door039Light socket = root.Button<Door039Light>("Socket");
 		socket.gameObject.Add<Renderer>().enabled = false;
-		socket.controller = ctl;
+		socket.controller = rc;
 		socket.wireItem = Shut(root.Item("WirePart"));
 		Door039Wire wire = root.Button<Door039Wire>("Wire");
 		wire.gameObject.Add<tk2dSprite>();
-		wire.controller = ctl;
+		wire.controller = rc;
 		wire.lever = Shut(root.Item("LeverItem"));
 		Door039Wheel wheel = root.Button<Door039Wheel>("Wheel");
-		wheel.controller = ctl;
+		wheel.controller = rc;
 		wheel.lever = Hidden(wheel.gameObject.Add("WheelLever"));
 		wheel.lighting = root.Add("Lighting");
 		wheel.lightOnLighter = root.Add("Flame");
 		wheel.lightOnLighter.Add<tk2dSprite>().color = new Color(1, 1, 1, 0);
 		wheel.buttonCover = root.Add("Cover");
 		Door039OpenThisDoor button = root.Button<Door039OpenThisDoor>("Button");
-		button.controller = ctl;
+		button.controller = rc;
 		wheel.button = Shut(button);
 		GameObject room = Play.Load(39);
 		room.Drag("Box", new Vector3(-0.5f, -2.2f, 0));
@@ -119,15 +117,14 @@ public class Rooms037To046Tests
 	public void Level040TheRagPlugsTheTapAndTheWaterLiftsTheKey()
 	{
 		GameObject root = Play.Room(40);
-		RoomController ctl = root.GetComponent<RoomController>();
 		Door040Tap tap = root.Button<Door040Tap>("Tap");
-		tap.controller = ctl;
+		tap.controller = rc;
 		tap.tap = Shut(root.Button<tk2dSprite>("Spout"));
 		PickedItem rag = root.Item("Rag", false);
 		rag.transform.localPosition = new Vector3(1.35f, 0.55f, 0);
 		Door040Rag drag = rag.gameObject.Add<Door040Rag>();
 		drag.uiItem = rag.GetComponent<tk2dUIItem>();
-		drag.controller = ctl;
+		drag.controller = rc;
 		drag.tap = tap.tap;
 		tap.rag = Shut(rag);
 		tap.tile = root.Add("Tile");
@@ -137,7 +134,7 @@ public class Rooms037To046Tests
 		tap.waterRoundPlug = Hidden(root.Add("PlugRipple"));
 		tap.key = Shut(root.Item("Key"));
 		tap.water = root.Add("Water");
-		root.Button<Door040OpenThisDoor>("Lock").controller = ctl;
+		root.Button<Door040OpenThisDoor>("Lock").controller = rc;
 		GameObject room = Play.Load(40);
 		room.Tap("Tap", "OpenWater");
 		room.Drag("Rag", new Vector3(1.35f, 0, 0));
@@ -153,25 +150,24 @@ public class Rooms037To046Tests
 	public void Level041TheMendedPickBreaksTheRocksOverTheKey()
 	{
 		GameObject root = Play.Room(41);
-		RoomController ctl = root.GetComponent<RoomController>();
 		GameObject head = Hidden(Shut(root.Item("PickHead")));
 		Door041Plank plank = root.Button<Door041Plank>("Plank");
 		plank.transform.localPosition = new Vector3(-1.34f, -2.57f, -3);
-		plank.controller = ctl;
+		plank.controller = rc;
 		plank.pick = head;
 		Door041ShakePhone cart = root.Add("Cart").Add<Door041ShakePhone>();
 		cart.gameObject.Add<tk2dSprite>();
-		cart.controller = ctl;
+		cart.controller = rc;
 		cart.plankHead = head;
 		cart.plank = Shut(plank);
 		Door041Pick broken = root.Button<Door041Pick>("BrokenPick");
-		broken.controller = ctl;
+		broken.controller = rc;
 		broken.pick = Hidden(root.Item("Pick").gameObject);
 		Door041Rock rocks = root.Button<Door041Rock>("Rocks");
 		rocks.rock1 = root.Add("Rock1");
 		rocks.rock2 = root.Add("Rock2");
 		rocks.key = Shut(root.Item("Key"));
-		root.Button<Door041OpenThisDoor>("Lock").controller = ctl;
+		root.Button<Door041OpenThisDoor>("Lock").controller = rc;
 		GameObject room = Play.Load(41);
 		Shake();
 		room.Drag("Plank", new Vector3(-1.6f, -2.57f, -3));
@@ -191,16 +187,15 @@ public class Rooms037To046Tests
 	public void Level042TheFallenIcicleMeltsOffTheKey()
 	{
 		GameObject root = Play.Room(42);
-		RoomController ctl = root.GetComponent<RoomController>();
 		Door042TapIcicle bottom = root.Button<Door042TapIcicle>("IcicleBottom");
 		bottom.gameObject.Add<tk2dSprite>();
-		bottom.controller = ctl;
+		bottom.controller = rc;
 		bottom.key = Shut(root.Item("Key"));
 		bottom.key.Add<tk2dSprite>();
 		Door042ShakePhone icicle = root.Add("Icicle").Add<Door042ShakePhone>();
-		icicle.controller = ctl;
+		icicle.controller = rc;
 		icicle.icicleBottom = Hidden(bottom.gameObject);
-		root.Button<Door042openThisDoor>("Lock").controller = ctl;
+		root.Button<Door042openThisDoor>("Lock").controller = rc;
 		GameObject room = Play.Load(42);
 		Shake();
 		Engine.Run(0.6f);
@@ -217,7 +212,7 @@ public class Rooms037To046Tests
 	{
 		GameObject root = Play.Room(43);
 		Door043Hint hint = root.Add("Hint").Add<Door043Hint>();
-		hint.controller = root.GetComponent<RoomController>();
+		hint.controller = rc;
 		hint.animator = hint.gameObject.Add<Animator>();
 		hint.dragDistance = 50;
 		hint.validValue = "3142";
@@ -234,9 +229,8 @@ public class Rooms037To046Tests
 	public void Level044TheOpenedScrollShowsTheButtonsOfTheCode()
 	{
 		GameObject root = Play.Room(44);
-		RoomController ctl = root.GetComponent<RoomController>();
 		Door044Controller code = root.Add("Code").Add<Door044Controller>();
-		code.controller = ctl;
+		code.controller = rc;
 		code.validValue = "2413";
 		code.buttons = new GameObject[4];
 		for (int i = 0; i < 4; i++) {
@@ -250,10 +244,10 @@ public class Rooms037To046Tests
 		Door044HalfScroll half = root.Button<Door044HalfScroll>("HalfScroll");
 		half.gameObject.Add<Renderer>().enabled = false;
 		half.gameObject.Add<tk2dSprite>();
-		half.controller = ctl;
+		half.controller = rc;
 		Door044SwipeScroll swipe = root.Button<Door044SwipeScroll>("SwipePart");
 		swipe.transform.localPosition = new Vector3(-1.85f, 1.4f, -2);
-		swipe.controller = ctl;
+		swipe.controller = rc;
 		swipe.scroll = half.gameObject;
 		swipe.buttons = code.buttons;
 		half.swipePart = Hidden(swipe.gameObject);
@@ -273,7 +267,6 @@ public class Rooms037To046Tests
 	public void Level045TheSteamSetsTheBarometersAndTheCodeOpensTheDoor()
 	{
 		GameObject root = Play.Room(45);
-		RoomController ctl = root.GetComponent<RoomController>();
 		KeyboardController pad = Keypad(root, "1845");
 		pad.gameObject.Add<Collider>();
 		Door045Controller main = root.Add<Door045Controller>();
@@ -281,9 +274,9 @@ public class Rooms037To046Tests
 		main.keyboard = pad.gameObject;
 		Door045KeyboardButton opener = root.Button<Door045KeyboardButton>("KeyboardButton");
 		opener.keyboardController = pad;
-		opener.controller = ctl;
+		opener.controller = rc;
 		Door045Wood wood = root.Button<Door045Wood>("Log");
-		wood.controller = ctl;
+		wood.controller = rc;
 		wood.leftWood = Hidden(Shut(root.Item("LeftHalfWood")));
 		wood.rightWood = Hidden(Shut(root.Item("RightHalfWood")));
 		wood.axe = Shut(root.Item("Axe"));
@@ -291,7 +284,7 @@ public class Rooms037To046Tests
 		wood.rightWoodWrapper = root.Add("RightWrapper");
 		root.Item("FullWoodItem");
 		Door045Oven oven = root.Button<Door045Oven>("Oven");
-		oven.controller = ctl;
+		oven.controller = rc;
 		oven.leftWood = Hidden(root.Add("LeftInOven"));
 		oven.rightWood = Hidden(root.Add("RightInOven"));
 		oven.fire = Hidden(root.Add("Fire"));
@@ -299,7 +292,7 @@ public class Rooms037To046Tests
 		oven.rightWoodItem = wood.rightWood;
 		oven.particles = Hidden(root.Add("Steam"));
 		Door045Valve valve = root.Button<Door045Valve>("Valve");
-		valve.controller = ctl;
+		valve.controller = rc;
 		valve.valve = opener;
 		valve.particles = new[] { oven.particles.Add("Steam1").Add<ParticleSystem>(), oven.particles.Add("Steam2").Add<ParticleSystem>() };
 		valve.barometrs = new[] { root.Add("Barometer1").Add<Door045Baromert>(), root.Add("Barometer2").Add<Door045Baromert>() };
@@ -326,23 +319,22 @@ public class Rooms037To046Tests
 	public void Level046FourFragmentsMendTheDoor()
 	{
 		GameObject root = Play.Room(46);
-		RoomController ctl = root.GetComponent<RoomController>();
 		Door046DoorController frame = root.Button<Door046DoorController>("Fragments");
-		frame.controller = ctl;
+		frame.controller = rc;
 		frame.fragmentsWrapper = frame.gameObject;
 		frame.doorFragments = new GameObject[4];
 		for (int i = 0; i < 4; i++) frame.doorFragments[i] = Hidden(frame.gameObject.Add("Slot" + i));
 		frame.shake = root.Add("Lighter").Add<Door046ShakePhone>();
-		frame.shake.controller = ctl;
+		frame.shake.controller = rc;
 		frame.shake.fragmentOnLighter = Shut(root.Item("Fragment2"));
 		Door046SlideFan fan = root.Button<Door046SlideFan>("Fan");
 		fan.transform.localPosition = new Vector3(-1.5f, -1.7f, -2);
-		fan.controller = ctl;
+		fan.controller = rc;
 		fan.fragmentOutFan = Shut(root.Item("Fragment3"));
 		frame.fan = Shut(fan);
 		PickedItem key = root.Item("Key");
 		frame.key = key.gameObject.Add<Door046KeyForBox>();
-		frame.key.roomController = ctl;
+		frame.key.roomController = rc;
 		frame.key.box = root.Button<tk2dSprite>("Box").gameObject;
 		frame.key.boxPart = Hidden(root.Add("BoxPart"));
 		frame.key.fragmentOnBox = Hidden(root.Item("Fragment4").gameObject);

@@ -5,16 +5,6 @@ using static Play;
 
 public class Rooms047To056Tests
 {
-	static RoomController rc;
-
-	/// <summary>Room id's bare prefab; its RoomController is kept for the wiring.</summary>
-	static GameObject Room(int id)
-	{
-		GameObject root = Play.Room(id);
-		rc = root.GetComponent<RoomController>();
-		return root;
-	}
-
 	/// <summary>A finger on the screen in that phase for the given seconds, then lifted.</summary>
 	static void Hold(TouchPhase phase, float seconds)
 	{

@@ -7,16 +7,6 @@ using static Play;
 /// <summary>Levels 057 to 066, each played through its prefab's entry points as a player would.</summary>
 public class Rooms057To066Tests
 {
-	static RoomController rc;
-
-	/// <summary>A fresh scene and the room's prefab root; its RoomController is kept in rc.</summary>
-	static GameObject Room(int id)
-	{
-		GameObject root = Play.Room(id);
-		rc = root.GetComponent<RoomController>();
-		return root;
-	}
-
 	/// <summary>A collider off until the room turns it on.</summary>
 	static T Untouched<T>(T c) where T : Component
 	{

@@ -4,16 +4,6 @@ using static Play;
 
 public class Rooms067To076Tests
 {
-	static RoomController rc;
-
-	/// <summary>Room id's prefab root; rc is its RoomController.</summary>
-	static GameObject Room(int id)
-	{
-		GameObject root = Play.Room(id);
-		rc = root.GetComponent<RoomController>();
-		return root;
-	}
-
 	static GameObject Sprite(GameObject parent, string name, float alpha = 1)
 	{
 		GameObject go = parent.Add(name);

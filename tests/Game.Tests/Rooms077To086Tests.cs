@@ -5,15 +5,6 @@ using static Play;
 
 public class Rooms077To086Tests
 {
-	static RoomController rc;
-
-	static GameObject Room(int id)
-	{
-		GameObject root = Play.Room(id);
-		rc = root.GetComponent<RoomController>();
-		return root;
-	}
-
 	static void Type(GameObject room, string code)
 	{
 		room.Tap("KeyboardButton", null);

@@ -4,8 +4,6 @@ using static Play;
 
 public class Rooms087To100Tests
 {
-	static RoomController C(GameObject root) { return root.GetComponent<RoomController>(); }
-
 	/// <summary>Opens the keypad with its button and types the code.</summary>
 	static void Type(GameObject room, string code)
 	{
@@ -52,7 +50,7 @@ public class Rooms087To100Tests
 		GameObject root = Play.Room(88);
 		string[] parts = { "Bucket", "Carrot", "EyeLeft", "EyeRight", "ButtonTop", "ButtonBottom", "Broom" };
 		Door088SnowmenItems snowman = root.Button<Door088SnowmenItems>("Snowman");
-		snowman.controller = C(root);
+		snowman.controller = rc;
 		snowman.items = new GameObject[7];
 		snowman.objects = new GameObject[7];
 		for (int k = 0; k < 7; k++) {
@@ -100,7 +98,7 @@ public class Rooms087To100Tests
 	public void Level090ShakeHangPullThreeTimesWaterThePigKey()
 	{
 		GameObject root = Play.Room(90);
-		RoomController c = C(root);
+		RoomController c = rc;
 		PickedItem bucketItem = root.Item("BucketItem");
 		bucketItem.transform.localPosition = new Vector3(1, 2, 0);
 		bucketItem.gameObject.Add<Door090ShakePhone>().controller = c;
@@ -150,7 +148,7 @@ public class Rooms087To100Tests
 	{
 		GameObject root = Play.Room(91);
 		Door091Mouth mouth = root.Button<Door091Mouth>("Mouth");
-		mouth.controller = C(root);
+		mouth.controller = rc;
 		mouth.transform.localEulerAngles = new Vector3(0, 0, 46);
 		mouth.key = Shut(root.Item("Key"));
 		root.Button<Door091OpenThisDoor>("Lock").controller = mouth.controller;
@@ -200,7 +198,7 @@ public class Rooms087To100Tests
 	public void Level093TiltValveSteamClampValve()
 	{
 		GameObject root = Play.Room(93);
-		RoomController c = C(root);
+		RoomController c = rc;
 		PickedItem valveItem = root.Item("ValveItem", false);
 		valveItem.transform.localPosition = new Vector3(-3, 0, 0);
 		valveItem.gameObject.Add<Door093TillPhone>().roomController = c;
@@ -232,7 +230,7 @@ public class Rooms087To100Tests
 	{
 		GameObject root = Play.Room(94);
 		Door094Cop cop = root.Add("Stick").Add<Door094Cop>();
-		cop.controller = C(root);
+		cop.controller = rc;
 		cop.hand = root.Add("Hand");
 		cop.cop = root.Add("Cop");
 		cop.graffity = new GameObject[4];
@@ -258,7 +256,7 @@ public class Rooms087To100Tests
 	public void Level095PaperTicketPuncherLever()
 	{
 		GameObject root = Play.Room(95);
-		RoomController c = C(root);
+		RoomController c = rc;
 		Door095SlidePaper paper = root.Button<Door095SlidePaper>("Paper");
 		paper.controller = c;
 		paper.transform.localPosition = new Vector3(1.8f, -2, -1);
@@ -291,7 +289,7 @@ public class Rooms087To100Tests
 	public void Level096PictureHandleShellKey()
 	{
 		GameObject root = Play.Room(96);
-		RoomController c = C(root);
+		RoomController c = rc;
 		Door096SlidePicture picture = root.Button<Door096SlidePicture>("Picture");
 		picture.controller = c;
 		picture.transform.localPosition = new Vector3(-1.85f, 0.95f, -4);
@@ -348,7 +346,7 @@ public class Rooms087To100Tests
 	public void Level098BushWindowKeyShield()
 	{
 		GameObject root = Play.Room(98);
-		RoomController c = C(root);
+		RoomController c = rc;
 		Door098Bush bush = root.Button<Door098Bush>("Bush");
 		bush.controller = c;
 		bush.transform.localPosition = new Vector3(-1.85f, -1.52f, -1);
@@ -377,7 +375,7 @@ public class Rooms087To100Tests
 	public void Level099TiltStoneAtTheCrowJewelDrops()
 	{
 		GameObject root = Play.Room(99);
-		RoomController c = C(root);
+		RoomController c = rc;
 		PickedItem stone = root.Item("Stone");
 		stone.gameObject.Add<Door099SStone>().roomController = c;
 		Door099Crow crow = root.Button<Door099Crow>("Crow");
@@ -405,7 +403,7 @@ public class Rooms087To100Tests
 	{
 		GameObject root = Play.Room(100);
 		Door100RedLine line = root.Button<Door100RedLine>("RedLine");
-		line.controller = C(root);
+		line.controller = rc;
 		line.helpAnimator = root.Add("Help").Add<Animator>();
 		line.headAnimator = root.Add("Head").Add<Animator>();
 		line.pawAnimator = root.Add("Paw").Add<Animator>();
