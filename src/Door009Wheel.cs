@@ -64,13 +64,6 @@ public class Door009Wheel : MonoBehaviour
 	{
 		if(this.panda.GetComponent<tk2dSprite>().spriteId != 5)
 		{
-			if(this.wheel.transform.eulerAngles.z > 125f)
-			{
-				if(this.wheel.transform.eulerAngles.z < 145f)
-				{
-					this.controller.tutorialAnimator.SetInteger("State", 2);
-				}
-			}
 			if(this.wheel.transform.eulerAngles.z > 40f)
 			{
 				if(this.wheel.transform.eulerAngles.z < 50f)
@@ -86,6 +79,13 @@ public class Door009Wheel : MonoBehaviour
 			{
 				this.controller.tutorialAnimator.SetInteger("State", 1);
 			}
+			if(this.wheel.transform.eulerAngles.z > 125f)
+			{
+				if(this.wheel.transform.eulerAngles.z < 145f)
+				{
+					this.controller.tutorialAnimator.SetInteger("State", 2);
+				}
+			}
 		}
 		else
 		{
@@ -93,13 +93,6 @@ public class Door009Wheel : MonoBehaviour
 			this.controller.tutorialAnimator.SetInteger("State", 1);
 			if(this.cocount.GetComponent<tk2dSprite>().spriteId != 7)
 			{
-				if(this.wheel.transform.eulerAngles.z > 170f)
-				{
-					if(this.wheel.transform.eulerAngles.z < 190f)
-					{
-						this.controller.tutorialAnimator.SetInteger("State", 2);
-					}
-				}
 				if(this.wheel.transform.eulerAngles.z > 80f)
 				{
 					if(this.wheel.transform.eulerAngles.z < 100f)
@@ -115,19 +108,19 @@ public class Door009Wheel : MonoBehaviour
 				{
 					this.controller.tutorialAnimator.SetInteger("State", 1);
 				}
+				if(this.wheel.transform.eulerAngles.z > 170f)
+				{
+					if(this.wheel.transform.eulerAngles.z < 190f)
+					{
+						this.controller.tutorialAnimator.SetInteger("State", 2);
+					}
+				}
 			}
 			else
 			{
 				this.controller.tutorialAnimator.SetInteger("State", 1);
 				if(this.rabbit.GetComponent<tk2dSprite>().spriteId != 14)
 				{
-					if(this.wheel.transform.eulerAngles.z > 215f)
-					{
-						if(this.wheel.transform.eulerAngles.z < 235f)
-						{
-							this.controller.tutorialAnimator.SetInteger("State", 2);
-						}
-					}
 					if(this.wheel.transform.eulerAngles.z > 125f)
 					{
 						if(this.wheel.transform.eulerAngles.z < 145f)
@@ -143,6 +136,13 @@ public class Door009Wheel : MonoBehaviour
 					{
 						this.controller.tutorialAnimator.SetInteger("State", 1);
 					}
+					if(this.wheel.transform.eulerAngles.z > 215f)
+					{
+						if(this.wheel.transform.eulerAngles.z < 235f)
+						{
+							this.controller.tutorialAnimator.SetInteger("State", 2);
+						}
+					}
 				}
 				else
 				{
@@ -150,6 +150,21 @@ public class Door009Wheel : MonoBehaviour
 					// State 0 is set only once the cake has id 10, which is the last stage.
 					if(this.cake.GetComponent<tk2dSprite>().spriteId != 10)
 					{
+						if(this.wheel.transform.eulerAngles.z >= 0f)
+						{
+							if(this.wheel.transform.eulerAngles.z < 10f)
+							{
+								this.controller.tutorialAnimator.SetInteger("State", 3);
+							}
+							else
+							{
+								this.controller.tutorialAnimator.SetInteger("State", 1);
+							}
+						}
+						else
+						{
+							this.controller.tutorialAnimator.SetInteger("State", 1);
+						}
 						if(this.wheel.transform.eulerAngles.z > 260f)
 						{
 							if(this.wheel.transform.eulerAngles.z < 280f)
@@ -170,21 +185,6 @@ public class Door009Wheel : MonoBehaviour
 							{
 								this.controller.tutorialAnimator.SetInteger("State", 2);
 							}
-						}
-						if(this.wheel.transform.eulerAngles.z >= 0f)
-						{
-							if(this.wheel.transform.eulerAngles.z < 10f)
-							{
-								this.controller.tutorialAnimator.SetInteger("State", 3);
-							}
-							else
-							{
-								this.controller.tutorialAnimator.SetInteger("State", 1);
-							}
-						}
-						else
-						{
-							this.controller.tutorialAnimator.SetInteger("State", 1);
 						}
 					}
 					else

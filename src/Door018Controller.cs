@@ -13,17 +13,17 @@ public class Door018Controller : MonoBehaviour
     /// </summary>
     public void CheckContacts()
     {
-        if (contact[0].transform.eulerAngles.z >= 0 && contact[0].transform.eulerAngles.z <= 10)
+        if (contact[0].transform.eulerAngles.z >= 0 && contact[0].transform.eulerAngles.z <= 10 || contact[0].transform.eulerAngles.z > 350)
         {
             if (contact[1].transform.eulerAngles.z > 170 && contact[1].transform.eulerAngles.z < 190)
             {
                 // Contacts 2 and 4 accept either 0 or 180, since a straight piece looks the same
                 // both ways.
-                if (contact[2].transform.eulerAngles.z >= 170 && contact[2].transform.eulerAngles.z < 190 || contact[2].transform.eulerAngles.z >= 0 && contact[2].transform.eulerAngles.z < 10)
+                if (contact[2].transform.eulerAngles.z >= 170 && contact[2].transform.eulerAngles.z < 190 || contact[2].transform.eulerAngles.z >= 0 && contact[2].transform.eulerAngles.z < 10 || contact[2].transform.eulerAngles.z > 350)
                 {
                     if (contact[3].transform.eulerAngles.z > 260 && contact[3].transform.eulerAngles.z < 280)
                     {
-                        if (contact[4].transform.eulerAngles.z >= 170 && contact[4].transform.eulerAngles.z < 190 || contact[4].transform.eulerAngles.z >= 0 && contact[4].transform.eulerAngles.z < 10)
+                        if (contact[4].transform.eulerAngles.z >= 170 && contact[4].transform.eulerAngles.z < 190 || contact[4].transform.eulerAngles.z >= 0 && contact[4].transform.eulerAngles.z < 10 || contact[4].transform.eulerAngles.z > 350)
                         {
                             if (contact[5].transform.eulerAngles.z > 80 && contact[5].transform.eulerAngles.z < 100)
                             {

@@ -39,6 +39,7 @@ public class Door027Gost : MonoBehaviour {
                 AudioSource.PlayClipAtPoint(gameManager.sndChildeLaugh, Vector3.zero);
                 controller.tutorialAnimator.SetInteger("State", 0);
                 // The door opens and progress is saved only after the one-second fade finishes.
+                LeanTween.cancel(gameObject);
                 LeanTween.alpha (gameObject, 0f, 1f).setOnComplete (() => {
 					Open ();
 					gameObject.SetActive (false);

@@ -70,10 +70,10 @@ public class Door029Dinamometr : MonoBehaviour {
                 } else {
                 	//Else execute the regular method
                 	ClickOnDinamometr();
-                	// The timer is reset to its start value after a short press, so the next hold
-                	// is timed from scratch.
-                	timer = 1f;
                 }
+                // The timer is reset to its start value after every press, so the next hold is
+                // timed from scratch.
+                timer = 1f;
             }
         }
     }

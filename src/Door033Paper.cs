@@ -12,7 +12,7 @@ public class Door033Paper : MonoBehaviour {
 			this.gameObject.GetComponent<tk2dSprite>().SetSprite("HalfCode");
 			// Resetting the scale to 1 makes this run only once per change.
 			this.gameObject.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
-			this.gameObject.transform.localRotation = new Quaternion(0.0f, 0.0f, 0.0f, 0.0f);
+			this.gameObject.transform.localRotation = Quaternion.identity;
 		}
 	}
 }

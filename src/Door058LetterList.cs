@@ -56,28 +56,28 @@ public class Door058LetterList : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each duplicate is rerolled once only, so two positions can still coincide after this pass.
+	/// Each duplicate is rerolled until it differs from the other three positions.
 	/// </summary>
 	public void CheckPos()
 	{
-		if (sId1 == sId2 || sId1 == sId3 || sId1 == sId4) {
+		while (sId1 == sId2 || sId1 == sId3 || sId1 == sId4) {
 			i1 = Mathf.Ceil(Random.Range(0, 23));
 			sId1 = (int)i1;
 		}
 
-		if (sId2 == sId1 || sId2 == sId3 || sId2 == sId4) {
+		while (sId2 == sId1 || sId2 == sId3 || sId2 == sId4) {
 			i2 = Mathf.Ceil(Random.Range(0, 23));
 			sId2 = (int)i2;
 		}
 
-		if (sId3 == sId1 || sId3 == sId2 || sId3 == sId4) {
+		while (sId3 == sId1 || sId3 == sId2 || sId3 == sId4) {
 			i3 = Mathf.Ceil(Random.Range(0, 23));
 			sId3 = (int)i3;
 		}
 
 
 
-		if (sId4 == sId1 || sId4 == sId2 || sId4 == sId3) {
+		while (sId4 == sId1 || sId4 == sId2 || sId4 == sId3) {
 			i4 = Mathf.Ceil(Random.Range(0, 23));
 			sId4 = (int)i4;
 		}

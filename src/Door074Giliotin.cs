@@ -39,6 +39,7 @@ public class Door074Giliotin : MonoBehaviour
         {
             isUsed = true;
             text.GetComponent<tk2dSprite>().SetSprite("LetsPlay");
+            LeanTween.cancel(blade);
             TrembleBlade();
 
             AudioSource.PlayClipAtPoint(gameManager.sndClick2, Vector3.zero);

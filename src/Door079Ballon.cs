@@ -40,8 +40,10 @@ public class Door079Ballon : MonoBehaviour {
 		if ((gameObject.renderer.enabled) && (isSound == false)){
 			isSound = true;
 			AudioSource.PlayClipAtPoint(gameManager.sndPushToInventory, Vector3.zero);
-			isInflating = true;
 			Invoke("Sound", 1);
+		}
+		if (gameObject.renderer.enabled){
+			isInflating = true;
 		}
 	}
 	

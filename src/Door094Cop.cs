@@ -63,12 +63,12 @@ public class Door094Cop : MonoBehaviour {
 
 						LeanTween.alpha(hand, 0.0f, 0.5f).setOnComplete (() => 
 						{
-							gameObject.SetActive(false);
+							hand.SetActive(false);
 						});
 						
 						LeanTween.alpha(cop, 0.0f, 0.5f).setOnComplete (() =>
 						{
-							gameObject.SetActive(false);
+							cop.SetActive(false);
 							OpenThisDoor();
 						});
 					}	

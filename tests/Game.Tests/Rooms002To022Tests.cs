@@ -170,7 +170,10 @@ public class Rooms002To022Tests
 		lever.controller = check;
 		lever.wheelController = wheel;
 		GameObject room = Play.Load(9);
-		foreach (char c in "RL.RL.LR.LLRL.") {
+		room.Tap("Wheel", "Right");
+		Engine.Run(0.5f);
+		Assert.Equal(2, room.Hint());
+		foreach (char c in "L.RL.LR.LLRL.") {
 			if (c == '.') {
 				room.Tap("Lever", "OnDown");
 				room.Tap("Lever", "OnRelease");
@@ -279,6 +282,7 @@ public class Rooms002To022Tests
 		GameObject room = Play.Load(18);
 		room.Tap("Wire", "ShowBoard");
 		Engine.Run(0.8f);
+		room.Find("Contact0").transform.localEulerAngles = new Vector3(0, 0, -0.01f);
 		foreach (char c in "113555666") {
 			room.Tap("Contact" + c, "RotateContact");
 			Engine.Run(0.2f);

@@ -193,12 +193,18 @@ public class Rooms027To036Tests
 		typewriter.controller = rc;
 		typewriter.keyboard = opener.gameObject;
 		typewriter.paperIn = Hidden(root.Add("PaperIn"));
+		typewriter.paperIn.Add<tk2dSprite>();
+		typewriter.paperIn.Add<Door033Paper>();
 		typewriter.paperOut = Hidden(root.Add("PaperOut"));
 		GameObject room = Play.Load(33);
 		Shake();
 		Engine.Run(0.4f);
 		room.Use("PaperJank");
 		room.Tap("Typewriter");
+		Transform paperIn = room.Find("PaperIn").transform;
+		paperIn.localScale = new Vector3(0.5f, 1, 1);
+		Engine.Step();
+		Assert.Equal(Vector3.zero, paperIn.localEulerAngles);
 		room.Tap("Typewriter");
 		room.Tap("KeyboardButton", "Clicked");
 		Type(room, "1945");
