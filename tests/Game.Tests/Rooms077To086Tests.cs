@@ -5,11 +5,6 @@ using static Play;
 
 public class Rooms077To086Tests
 {
-	static void Type(GameObject room, string code)
-	{
-		room.Tap("KeyboardButton", null);
-		foreach (char c in code) room.Tap("Key" + c);
-	}
 
 	static GameObject At(GameObject parent, string name, float x, float y, bool active = true)
 	{
@@ -51,7 +46,9 @@ public class Rooms077To086Tests
 		b.keyboardController = k;
 		b.controller = rc;
 		root.Add<Door077KeyboardEventsHandler>().keyboardController = k;
-		Type(Play.Load(77), "3907");
+		GameObject room = Play.Load(77);
+		room.Tap("KeyboardButton", null);
+		Type(room, "3907");
 		Play.Opened(77);
 	}
 
@@ -258,7 +255,9 @@ public class Rooms077To086Tests
 		b.keyboardController = k;
 		b.controller = rc;
 		root.Add<Door083KeyboardEventsHandler>().keyboardController = k;
-		Type(Play.Load(83), "5260");
+		GameObject room = Play.Load(83);
+		room.Tap("KeyboardButton", null);
+		Type(room, "5260");
 		Play.Opened(83);
 	}
 

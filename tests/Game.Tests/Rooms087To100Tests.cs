@@ -4,12 +4,6 @@ using static Play;
 
 public class Rooms087To100Tests
 {
-	/// <summary>Opens the keypad with its button and types the code.</summary>
-	static void Type(GameObject room, string code)
-	{
-		room.Tap("KeyboardButton", null);
-		foreach (char c in code) room.Tap("Key" + c);
-	}
 
 	/// <summary>A finger pressed on the object moves up or down by dy pixels over 10 frames, then lifts.</summary>
 	static void Swipe(GameObject room, string name, float dy)
@@ -40,6 +34,7 @@ public class Rooms087To100Tests
 		GameObject room = Play.Load(87);
 		room.Tap("Board", "HideBoard");
 		Engine.Run(1);
+		room.Tap("KeyboardButton", null);
 		Type(room, "3508");
 		Play.Opened(87);
 	}
@@ -90,6 +85,7 @@ public class Rooms087To100Tests
 		root.Button<Door089KeyboardButton>("KeyboardButton").keyboardController = pad;
 		root.Add<Door089KeyboardEventsHandler>().keyboardController = pad;
 		GameObject room = Play.Load(89);
+		room.Tap("KeyboardButton", null);
 		Type(room, "1905");
 		Play.Opened(89);
 	}
@@ -190,6 +186,7 @@ public class Rooms087To100Tests
 		Engine.Step();
 		Assert.True(room.Get<tk2dSprite>("Symbol").color.a > 0.4f);
 		Engine.SendMessage(room.Find("Dark"), "OnUp");
+		room.Tap("KeyboardButton", null);
 		Type(room, "7264");
 		Play.Opened(92);
 	}
@@ -338,6 +335,7 @@ public class Rooms087To100Tests
 		room.Tap("Robot", "AddedBattery");
 		Engine.Run(2.5f);
 		Assert.Equal(1f, room.Get<tk2dSprite>("Number").color.a);
+		room.Tap("KeyboardButton", null);
 		Type(room, "4096");
 		Play.Opened(97);
 	}
