@@ -18,7 +18,7 @@ public class Doo022Chest : MonoBehaviour
 
     void Click()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             var activeItem = gameManager.GetInventoryController().GetActiveItem();
 

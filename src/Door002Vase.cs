@@ -18,7 +18,7 @@ public class Door002Vase : MonoBehaviour
 
 	void Click()
 	{
-		if(this.gameManager.GetDoorState() == 0)
+		if(this.gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			PickedItem pickedItem = this.gameManager.GetInventoryController().GetActiveItem();
 			if(pickedItem != null)

@@ -38,7 +38,7 @@ public class Door004KeyboardButton : tk2dUIBaseItemControl
 
 	public void Clicked()
 	{
-		if(this.gameManager.GetDoorState() == 0)
+		if(this.gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{	
 			AudioSource.PlayClipAtPoint(this.gameManager.sndDz, Vector3.zero);
 			this.keyboardController.ToggleKeyboard();

@@ -27,7 +27,7 @@ public class Door008Controller : MonoBehaviour
 		   this.lamps[4].activeSelf &&
 		   this.lamps[5].activeSelf)
 		{
-			if(this.gameManager.GetDoorState() == 0)
+			if(this.gameManager.GetDoorState() == (int) DoorState.IsClosed)
 			{
 				this.gameObject.GetComponent<RoomController>().OpenDoor();
                 this.controller.tutorialAnimator.SetInteger("State", 0);

@@ -24,7 +24,7 @@ public class Door016Controller : MonoBehaviour
 				return;
 			}
 		}
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			controller.OpenDoor();
 			controller.tutorialAnimator.SetInteger("State", 0);

@@ -33,7 +33,7 @@ public class Door017Button : tk2dUIBaseItemControl
     /// </summary>
     void Click()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             symbol.SetActive(true);
             doorController.enterPasswordChar(value);

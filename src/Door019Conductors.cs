@@ -35,7 +35,7 @@ public class Door019Conductors : tk2dUIBaseItemControl
 
     private void DoOnDown()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             controller.switchLeverOff();
         }
@@ -43,7 +43,7 @@ public class Door019Conductors : tk2dUIBaseItemControl
 
     private void DoOnUp()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             controller.switchLeverOn();
         }

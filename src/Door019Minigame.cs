@@ -32,7 +32,7 @@ public class Door019Minigame : MonoBehaviour
         leversPressed++;
         if (leversPressed == 2)
         {
-            if (gameManager.GetDoorState() == 0)
+            if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
             {
                 animator.SetBool("IsPressed", true);
             }

@@ -26,7 +26,7 @@ public class Door019Table : MonoBehaviour
     {
         if (!map.activeSelf)
         {
-            if (gameManager.GetDoorState() == 0)
+            if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
             {
                 PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 
@@ -61,7 +61,7 @@ public class Door019Table : MonoBehaviour
             {
                 if (map.activeSelf)
                 {
-                    if (gameManager.GetDoorState() == 0)
+                    if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
                     {
                         PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
                         if (activeItem != null && activeItem.gameObject.name.Equals("Conductor_1"))

@@ -14,7 +14,7 @@ public class Door020Enigma : MonoBehaviour
 
     public void Clicked()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             roomController.tutorialAnimator.SetInteger("State", 0);
             controller.ToggleMiniGame();

@@ -15,7 +15,7 @@ public class Door021Door : MonoBehaviour
     void Click()
     {
         // The crowbar works only after the switch puzzle sets opened.
-        if (opened && gameManager.GetDoorState() == 0)
+        if (opened && gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 

@@ -16,7 +16,7 @@ public class Door021Luke : MonoBehaviour
 
     void Click()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 

@@ -23,7 +23,7 @@ public class Door021VoltageShield : MonoBehaviour
         if (!isShieldOpened)
         {
 
-            if (gameManager.GetDoorState() == 0)
+            if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
             {
                 PickedItem activeItem = gameManager.GetInventoryController().GetActiveItem();
 

@@ -17,7 +17,7 @@ public class Door022Activator : MonoBehaviour
     /// </summary>
     void Click()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             var activeItem = gameManager.GetInventoryController().GetActiveItem();
             if (activeItem != null && activeItem.gameObject.name.Equals("MetalDetector"))

@@ -28,7 +28,7 @@ public class Door027Gost : MonoBehaviour {
 	//The function call if you click to the gost
     public void TakeBear() {
     	//Check the current door state
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed) {
         	//Get the active item
             PickedItem tmpItem = gameManager.GetInventoryController().GetActiveItem();
             //Chec if the item == bear

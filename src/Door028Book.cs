@@ -13,7 +13,7 @@ public class Door028Book : MonoBehaviour {
 	//The function call if you click to the book
     public void ClickOnBook() {
     	//Check the current door state
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed) {
         	//Get the active item
             PickedItem tmpItem = gameManager.GetInventoryController().GetActiveItem();
             //Chec if the item == book

@@ -13,7 +13,7 @@ public class Door029Controller : MonoBehaviour {
 	//The function to open this door
     public void OpenThisDoor() {
     	//Check the current door state
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed) {
         	//Get the active item
             PickedItem tmpItem = gameManager.GetInventoryController().GetActiveItem();
             //Chec if the item == key

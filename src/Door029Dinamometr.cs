@@ -37,7 +37,7 @@ public class Door029Dinamometr : MonoBehaviour {
     //The function to change the sphere position on mouse down
 	public void OnDown() {
 		//Check the room state
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed) {
         	//Get the active item
             PickedItem tmpItem = gameManager.GetInventoryController().GetActiveItem();
             //Check if the item is a hummer
@@ -51,7 +51,7 @@ public class Door029Dinamometr : MonoBehaviour {
     //The function to change the sphere position on mouse up
     public void OnUp() {
     	//Check the room state
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed) {
         	//Get the active item
             PickedItem tmpItem = gameManager.GetInventoryController().GetActiveItem();
             //Check if the item is a hummer

@@ -17,7 +17,7 @@ public class Door031Box : MonoBehaviour {
     //The function call if you click to this box
     public void ClickBox() {
     	//Check the current door state
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed) {
         	//Get the active item
             PickedItem tmpItem = gameManager.GetInventoryController().GetActiveItem();
             //Chec if the item == showel

@@ -12,7 +12,7 @@ public class Door031Lock : MonoBehaviour {
     //The fuunction to open the next door
     public void OpenThisDoor() {
     	//Check the current door state
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed) {
         	//Get the active item
             PickedItem tmpItem = gameManager.GetInventoryController().GetActiveItem();
             //Chec if the item == key

@@ -44,7 +44,7 @@ public class Door032Controller : MonoBehaviour {
     }
 	
 	public void ValidValueEntered() {
-        if (gameManager.GetDoorState() == 0) {
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed) {
         	// The keyboard's collider is turned off so the code cannot be entered again.
         	keyboard.collider.enabled = false;
         	AudioSource.PlayClipAtPoint(gameManager.sndDz, Vector3.zero);

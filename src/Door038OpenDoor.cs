@@ -19,7 +19,7 @@ public class Door038OpenDoor : MonoBehaviour {
     {        
         // Only acts while the door state is 0; any other state ignores taps, so the key is not
         // consumed twice.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -16,7 +16,7 @@ public class Door038PlaceForLever : MonoBehaviour {
 
     public void MakeLever()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -17,7 +17,7 @@ public class Door039Light : MonoBehaviour {
 
     public void EnableLightBulb()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -16,7 +16,7 @@ public class Door039OpenThisDoor : MonoBehaviour {
 
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             // The collider is disabled first so repeated taps cannot reopen the door.
             gameObject.collider.enabled = false;

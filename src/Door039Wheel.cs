@@ -32,7 +32,7 @@ public class Door039Wheel : MonoBehaviour {
     public void EnableLeverOnWheel()
     {
         // Fitting is refused once the lever is already shown, so a second lever is not consumed.
-        if (!lever.activeSelf && gameManager.GetDoorState() == 0)
+        if (!lever.activeSelf && gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -16,7 +16,7 @@ public class Door040OpenThisDoor : MonoBehaviour {
 
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

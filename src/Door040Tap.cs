@@ -41,7 +41,7 @@ public class Door040Tap : MonoBehaviour {
 
     public void LockTip()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -17,7 +17,7 @@ public class Door041Pick : MonoBehaviour {
 
     public void ClickOnPick()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -25,7 +25,7 @@ public class Door041Rock : MonoBehaviour {
 
     public void ClickOnRocks()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -21,7 +21,7 @@ public class Door042openThisDoor : MonoBehaviour
     public void OpenThisDoor()
     {
         // Acts only while door state is 0. Any other state ignores the click.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem currentItem = gameManager.GetInventoryController().GetActiveItem();
             if (currentItem != null && currentItem.gameObject.name.Equals("Key"))

@@ -27,7 +27,7 @@ public class Door043Hint : MonoBehaviour
     public void PlayAnimation()
     {
         // The hint plays only while door state is 0 and no swipe has been entered yet.
-        if (gameManager.GetDoorState() == 0 && currentValue == string.Empty)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed && currentValue == string.Empty)
         {
             animator.enabled = true;
             animator.Play("Hint1");
@@ -46,7 +46,7 @@ public class Door043Hint : MonoBehaviour
         if (gameManager.GetActiveRoomId() == 43)
         {
             // At door state 2 the object, its animator and this script shut down.
-            if (gameManager.GetDoorState() == 2)
+            if (gameManager.GetDoorState() == (int) DoorState.IsOpened)
             {
                 Debug.Log("End Animation");
                 gameObject.SetActive(false);

@@ -17,7 +17,7 @@ public class Door044HalfScroll : MonoBehaviour
     {
         // Only at door state 0 with the Scroll active does this consume it, show the half scroll
         // and enable the swipe part that is dragged next.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem currentItem = gameManager.GetInventoryController().GetActiveItem();
             if (currentItem != null && currentItem.gameObject.name.Equals("Scroll"))

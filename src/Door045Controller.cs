@@ -44,7 +44,7 @@ public class Door045Controller : MonoBehaviour
     public void ValidValueEntered()
     {
         // Acts only while door state is 0.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             // The keyboard collider goes off so no further input reaches it after the correct
             // entry.

@@ -15,7 +15,7 @@ public class Door045KeyboardButton : MonoBehaviour
 
     public void Clicked()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             // barInOn is set by the valve. Until then a click only plays sndDz.
             if (barInOn)

@@ -20,7 +20,7 @@ public class Door045Oven : MonoBehaviour
     /// </summary>
     public void Oven()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem currentItem = gameManager.GetInventoryController().GetActiveItem();
 

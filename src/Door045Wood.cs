@@ -16,7 +16,7 @@ public class Door045Wood : MonoBehaviour
 
     public void ClickWoodWrapper()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem currentItem = gameManager.GetInventoryController().GetActiveItem();
 

@@ -22,7 +22,7 @@ public class Door046DoorController : MonoBehaviour
     public void AddedFragment()
     {
 
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem currentItem = gameManager.GetInventoryController().GetActiveItem();
 

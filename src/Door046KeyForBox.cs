@@ -28,7 +28,7 @@ public class Door046KeyForBox : MonoBehaviour
 
     public void OpenBox()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem currentItem = gameManager.GetInventoryController().GetActiveItem();
             // The Key opens the box and reveals the fragment on it.

@@ -13,7 +13,7 @@ public class Door047Gun : MonoBehaviour
 	
 	// On clicked object
     public void ClickGun() {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

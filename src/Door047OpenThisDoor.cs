@@ -15,7 +15,7 @@ public class Door047OpenThisDoor : MonoBehaviour {
     /// </summary>
     public void OpenThisDoor()
     {
-		if (gameManager.GetDoorState () == 0)
+		if (gameManager.GetDoorState () == (int) DoorState.IsClosed)
 		{
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

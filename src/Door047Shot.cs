@@ -18,7 +18,7 @@ public class Door047Shot : MonoBehaviour
     /// </summary>
     public void Shot()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

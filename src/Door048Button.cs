@@ -18,7 +18,7 @@ public class Door048Button : MonoBehaviour
     /// </summary>
     public void PressButton()
     {
-		if (gameManager.GetDoorState () == 0)
+		if (gameManager.GetDoorState () == (int) DoorState.IsClosed)
 		{
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

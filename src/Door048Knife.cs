@@ -23,7 +23,7 @@ public class Door048Knife : MonoBehaviour
 	
     public void OnDownButton()
     {
-		if (gameManager.GetDoorState () == 0)
+		if (gameManager.GetDoorState () == (int) DoorState.IsClosed)
 		{
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -25,7 +25,7 @@ public class Door049OpenLock : MonoBehaviour
 	// On clicked object
     public void OnDownButton()
     {
-		if (gameManager.GetDoorState () == 0)
+		if (gameManager.GetDoorState () == (int) DoorState.IsClosed)
 		{
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {
@@ -39,7 +39,7 @@ public class Door049OpenLock : MonoBehaviour
 
     public void BlowHammer()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if(gameManager.GetInventoryController().GetActiveItem() != null)
             {
@@ -75,7 +75,7 @@ public class Door049OpenLock : MonoBehaviour
 	void Update () {
 
         // When room 49 is shown with door state 2, the first door stays hidden.
-        if (gameManager.GetActiveRoomId() == 49 && gameManager.GetDoorState() == 2)
+        if (gameManager.GetActiveRoomId() == 49 && gameManager.GetDoorState() == (int) DoorState.IsOpened)
         {
             firstDoor.SetActive(false);
         }

@@ -18,7 +18,7 @@ public class Door049TapToBox : MonoBehaviour
         // Looks the cell up on every call; it requires an object tagged Cell1 to exist.
         inventoryCell = GameObject.FindGameObjectWithTag("Cell1");
 
-		if (gameManager.GetDoorState () == 0)
+		if (gameManager.GetDoorState () == (int) DoorState.IsClosed)
 		{
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

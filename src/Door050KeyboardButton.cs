@@ -34,7 +34,7 @@ public class Door050KeyboardButton : tk2dUIBaseItemControl
     /// </summary>
     public void Clicked()
     {
-		if ( gameManager.GetDoorState() == 0 )
+		if ( gameManager.GetDoorState() == (int) DoorState.IsClosed )
 		{
 			controller.tutorialAnimator.SetInteger("State", 0);
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Vector3.zero);

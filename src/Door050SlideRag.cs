@@ -20,7 +20,7 @@ public class Door050SlideRag : MonoBehaviour
 
     public void OnDownButton()
     {
-		if (gameManager.GetDoorState () == 0)
+		if (gameManager.GetDoorState () == (int) DoorState.IsClosed)
 		{
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

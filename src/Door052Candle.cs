@@ -17,7 +17,7 @@ public class Door052Candle : MonoBehaviour
     /// </summary>
     public void MakeFire()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

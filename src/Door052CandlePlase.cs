@@ -19,7 +19,7 @@ public class Door052CandlePlase : MonoBehaviour
     /// </summary>
     public void PutCandle()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (gameManager.GetInventoryController().GetActiveItem() != null)
             {

@@ -20,7 +20,7 @@ public class Door052SlideRag : MonoBehaviour
 	
 	public void OnDownButton()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null)

@@ -17,7 +17,7 @@ public class Door053Cheins : MonoBehaviour
 	
 	public void HitCheins()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null)

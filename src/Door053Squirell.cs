@@ -18,7 +18,7 @@ public class Door053Squirell : MonoBehaviour
 	
 	public void Squirell()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null)

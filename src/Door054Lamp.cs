@@ -21,7 +21,7 @@ public class Door054Lamp : MonoBehaviour
 	
 	public void ShowGin()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null)

@@ -17,7 +17,7 @@ public class Door054OpenThisDoor : MonoBehaviour
 	
 	public void OpenThisDoor()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null)

@@ -19,7 +19,7 @@ public class Door055AddedUVLamp : MonoBehaviour
 	
 	public void AddedUVLamp()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null)

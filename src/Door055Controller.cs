@@ -44,7 +44,7 @@ public class Door055Controller : MonoBehaviour
 	
 	public void ValidValueEntered()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			// The keypad collider is disabled before closing so it cannot be reopened.
 			keyboard.collider.enabled = false;

@@ -17,7 +17,7 @@ public class Door055KeyboardButton : MonoBehaviour {
 	
 	public void Clicked()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Vector3.zero);
 			// Clears the tutorial hint while the keypad is in use.

@@ -18,7 +18,7 @@ public class Door055Lamp : MonoBehaviour
 	
 	public void DeleteLamp()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if (item != null)

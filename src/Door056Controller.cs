@@ -44,7 +44,7 @@ public class Door056Controller : MonoBehaviour
 	
 	public void ValidValueEntered()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			// The keypad collider goes first so the code cannot be re-entered during the fades.
 			keyboard.collider.enabled = false;

@@ -17,7 +17,7 @@ public class Door056KeyboardButton : MonoBehaviour {
 	
 	public void Clicked()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Vector3.zero);
 			keyboardController.ToggleKeyboard();

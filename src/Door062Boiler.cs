@@ -21,7 +21,7 @@ public class Door062Boiler : MonoBehaviour {
 	/// </summary>
 	public void ClickOnBoiler()
 	{
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()== (int) DoorState.IsClosed)
 		{
 			PickedItem t_Item=gameManager.GetInventoryController().GetActiveItem();
 			

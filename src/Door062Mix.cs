@@ -23,7 +23,7 @@ public class Door062Mix : MonoBehaviour {
 	/// </summary>
 	public void OnDownButton()
 	{
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()== (int) DoorState.IsClosed)
 		{
 			
 			PickedItem t_Item=gameManager.GetInventoryController().GetActiveItem();

@@ -12,7 +12,7 @@ public class Door062OpenThisDoor : MonoBehaviour {
 
 	public void OpenThisDoor()
 	{
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()== (int) DoorState.IsClosed)
 		{
 			PickedItem t_Item=gameManager.GetInventoryController().GetActiveItem();
 			if(t_Item!=null)

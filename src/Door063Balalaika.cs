@@ -19,7 +19,7 @@ public class Door063Balalaika : MonoBehaviour {
 	/// </summary>
 	public void MakeBalalaika()
 	{
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()== (int) DoorState.IsClosed)
 		{
 			PickedItem t_Item=gameManager.GetInventoryController().GetActiveItem();
 			if(t_Item!=null)

@@ -21,7 +21,7 @@ public class Door063Head : MonoBehaviour {
 	/// </summary>
 	public void MakeHat()
 	{
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()== (int) DoorState.IsClosed)
 		{
 			PickedItem t_Item=gameManager.GetInventoryController().GetActiveItem();
 			if(t_Item!=null)

@@ -34,7 +34,7 @@ public class Door064KeyboardButton : tk2dUIBaseItemControl {
 	
 	public void Clicked()
 	{
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()== (int) DoorState.IsClosed)
 		{
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2,Vector3.zero);
 			keyboardController.ToggleKeyboard();

@@ -20,7 +20,7 @@ public class Door065Mug : MonoBehaviour {
 
 	public void ClickMug()
 	{
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()== (int) DoorState.IsClosed)
 		{
 			
 			PickedItem t_Item=gameManager.GetInventoryController().GetActiveItem();

@@ -19,7 +19,7 @@ public class Door065Valve : MonoBehaviour {
 	/// </summary>
 	public void ClickValve()
 	{
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()== (int) DoorState.IsClosed)
 		{
 			PickedItem t_Item=gameManager.GetInventoryController().GetActiveItem();
 			

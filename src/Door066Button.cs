@@ -80,7 +80,7 @@ public class Door066Button : MonoBehaviour {
 	public void ExtractItem()
 	{
 		// The loupe is destroyed only when the door state is 2.
-		if(gameManager.GetDoorState()==2) 
+		if(gameManager.GetDoorState()== (int) DoorState.IsOpened) 
 		{
 			loupe.GetComponent<PickedItem>().DestroyItem();
 		}

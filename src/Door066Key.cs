@@ -21,7 +21,7 @@ public class Door066Key : MonoBehaviour {
 	/// </summary>
 	public void ClickOnKey()
 	{
-		if(gameManager.GetDoorState()==0)
+		if(gameManager.GetDoorState()== (int) DoorState.IsClosed)
 		{
 			PickedItem t_Item=gameManager.GetInventoryController().GetActiveItem();
 			

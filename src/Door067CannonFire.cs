@@ -21,7 +21,7 @@ public class Door067CannonFire : MonoBehaviour
     public void ClickOnCannon()
     {
         // Items react only while the door is still closed (state 0).
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
             if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("Ball"))

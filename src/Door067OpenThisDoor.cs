@@ -11,7 +11,7 @@ public class Door067OpenThisDoor : MonoBehaviour {
     public void OpenThisDoor()
     {
         // Ignored once the door is already open.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
             if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("Key"))

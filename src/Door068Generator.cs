@@ -21,7 +21,7 @@ public class Door068Generator : MonoBehaviour
 
     public void ClickOnGenerator()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
             if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("Gas"))

@@ -34,7 +34,7 @@ public class Door069KeyboardButton : tk2dUIBaseItemControl
 
     public void Clicked()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             // isActive is never reset, so the keypad opens only on the first click.
             if (!isActive)

@@ -16,7 +16,7 @@ public class Door069Knife : MonoBehaviour
 
     public void ClickGlass()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
             if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("Bandage"))

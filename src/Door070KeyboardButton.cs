@@ -32,7 +32,7 @@ public class Door070KeyboardButton : tk2dUIBaseItemControl
     /// </summary>
     public void Clicked()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Vector3.zero);
             keyboardController.ToggleKeyboard();

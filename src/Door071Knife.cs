@@ -17,7 +17,7 @@ public class Door071Knife : MonoBehaviour
 
     public void CutRopes()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
             if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("Knife"))

@@ -15,7 +15,7 @@ public class Door072OpenThisDoor : MonoBehaviour
     /// </summary>
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
             if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("Key"))

@@ -28,7 +28,7 @@ public class Door073Bonfire : MonoBehaviour
 
     public void MakeBonfire()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem itm = gameManager.GetInventoryController().GetActiveItem();
 

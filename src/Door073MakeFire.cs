@@ -25,7 +25,7 @@ public class Door073MakeFire : MonoBehaviour
 
     public void OnDownButton()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             if (bonfireController.isActive)
             {

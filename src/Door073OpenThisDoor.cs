@@ -15,7 +15,7 @@ public class Door073OpenThisDoor : MonoBehaviour
 
     public void OpenThisDoor()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             controller.tutorialAnimator.SetInteger("State", 0);
             controller.OpenDoor();

@@ -19,7 +19,7 @@ public class Door073Torch : MonoBehaviour
 
     public void ClickTorch()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem itm = gameManager.GetInventoryController().GetActiveItem();
 

@@ -17,7 +17,7 @@ public class Door074Button : MonoBehaviour
 
     public void ClickButton()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem itm = gameManager.GetInventoryController().GetActiveItem();
 

@@ -35,7 +35,7 @@ public class Door075KeyboardButton : tk2dUIBaseItemControl
 	/// </summary>
 	public void Clicked()
 	{
-		if (gameManager.GetDoorState() == 0)
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
 		{
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Vector3.zero);
 

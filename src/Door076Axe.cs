@@ -17,7 +17,7 @@ public class Door076Axe : MonoBehaviour {
 		
 		// Only acts while the door is still closed; the axe must be the active inventory item,
 		// matched by object name.
-		if (gameManager.GetDoorState() == 0){
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			
 			PickedItem itemToCheck = gameManager.GetInventoryController().GetActiveItem();
 			if (itemToCheck != null) {

@@ -13,7 +13,7 @@ public class Door076OpenThisDoor : MonoBehaviour {
 	
 	public void OpenThisDoor(){
 		
-		if (gameManager.GetDoorState() == 0){
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			
 			PickedItem itemToCheck = gameManager.GetInventoryController().GetActiveItem();
 			if (itemToCheck != null) {

@@ -30,7 +30,7 @@ public class Door077KeyboardButton : tk2dUIBaseItemControl {
 	
 	public void Clicked() {
 		// The keypad can only be toggled while the door is closed.
-		if (gameManager.GetDoorState() == 0){
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Vector3.zero);
 			keyboardController.ToggleKeyboard();
 		}

@@ -12,7 +12,7 @@ public class Door078OpenThisDoor : MonoBehaviour {
 	
 	public void OpenThisDoor(){
 		
-		if (gameManager.GetDoorState() == 0){
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			
 			// Disabled first so repeated taps cannot open the door or save twice.
 			collider.enabled = false;

@@ -21,7 +21,7 @@ public class Door079Ballon : MonoBehaviour {
 	
 	public void InflatingBall (){
 		
-		if (gameManager.GetDoorState() == 0){
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			
 			// Any active item inflates it, not a specific one; the item is consumed and the
 			// balloon shown.

@@ -12,7 +12,7 @@ public class Door079Lever : MonoBehaviour {
 	
 	public void OpenThisDoor(){
 		
-		if (gameManager.GetDoorState() == 0){
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			// Disabled before the tween so the lever cannot be pulled again mid-animation.
 			collider.enabled = false;
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Vector3.zero);

@@ -74,7 +74,7 @@ public class Door080Controller : MonoBehaviour {
 	void OpenThisDoor(){
 		
 		// The door opens only if still closed; the saved room ID is never lowered.
-		if (gameManager.GetDoorState() == 0){
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed){
 			
 			controller.OpenDoor();
 			

@@ -21,7 +21,7 @@ public class Door081Leaves : MonoBehaviour {
 	/// release or the end of the swing.
 	/// </summary>
 	public void OnDown () {
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 
 			if(!isActive) {

@@ -12,7 +12,7 @@ public class Door081OpenThisDoor : MonoBehaviour {
 	}
 
 	public void OpenThisDoor () {
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			collider.enabled = false;
 			controller.tutorialAnimator.SetInteger("State", 0);
 

@@ -25,7 +25,7 @@ public class Door082Controller : MonoBehaviour {
 					item.collider.enabled = false;
 				}
 
-				if(gameManager.GetDoorState() == 0) {
+				if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 					controller.OpenDoor();
 
 					if(PlayerPrefs.GetInt("LastOpenedRoomID", 1) < 83) {

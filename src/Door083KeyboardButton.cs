@@ -27,7 +27,7 @@ public class Door083KeyboardButton : tk2dUIBaseItemControl {
 	}
 	
 	public void Clicked() {
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Vector3.zero);
 			keyboardController.ToggleKeyboard();
 		}

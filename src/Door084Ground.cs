@@ -23,7 +23,7 @@ public class Door084Ground : MonoBehaviour {
 	/// without an item, schedules one ItemBack 2 s later unless one is already pending.
 	/// </summary>
 	public void HideToGround () {
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			AudioSource.PlayClipAtPoint(gameManager.sndClick, Vector3.zero);
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 

@@ -10,7 +10,7 @@ public class Door084OpenThisDoor : MonoBehaviour {
 	}
 	
 	public void OpenThisDoor () {
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 			// Only the Key item opens the door. It is consumed first, and progress to room 85 is
 			// saved after the door opens.

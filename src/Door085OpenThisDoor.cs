@@ -10,7 +10,7 @@ public class Door085OpenThisDoor : MonoBehaviour {
 	}
 	
 	public void OpenThisDoor () {
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 			// Same key check as room 84, but the tutorial hint is cleared first. Saving never
 			// lowers LastOpenedRoomID below 86.

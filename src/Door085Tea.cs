@@ -12,7 +12,7 @@ public class Door085Tea : MonoBehaviour {
 	}
 
 	public void MakeTea () {
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 
 			// TeatopBlue is consumed. The heater is activated before the fades so it can appear,

@@ -21,7 +21,7 @@ public class Door085TeapotMetall : MonoBehaviour {
 	/// An empty hand only buzzes.
 	/// </summary>
 	public void ClickTeapotMetall () {
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 			
 			if (pickedItem != null && pickedItem.gameObject.name.Equals("TeapotMetallItem")) {

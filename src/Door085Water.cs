@@ -14,7 +14,7 @@ public class Door085Water : MonoBehaviour {
 	/// water fades away. An empty hand on invisible water (alpha 0) fades it back in.
 	/// </summary>
 	public void ClickWater () {
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 			
 			if (pickedItem != null && pickedItem.gameObject.name.Equals("TeapotMetallItem")) {

@@ -11,7 +11,7 @@ public class Door085teapotBlue : MonoBehaviour {
 	}
 
 	public void ClickTeapotBlue () {
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 			
 			// This matches "TeapotMetall", not "TeapotMetallItem". The blue teapot becomes

@@ -18,7 +18,7 @@ public class Door086Candle : MonoBehaviour {
 	}
 
 	public void MakeFire () {
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 
 			// Lights only with MatchBox active, the window closed and the candle not already lit.

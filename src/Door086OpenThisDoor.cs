@@ -19,7 +19,7 @@ public class Door086OpenThisDoor : MonoBehaviour {
     {
         // Only while the door is still closed; door state 0 is the only state that accepts the
         // key.
-        if(gameManager.GetDoorState() == 0)
+        if(gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem itm = gameManager.GetInventoryController().GetActiveItem();
             if(itm != null && itm.gameObject.name.Equals("Key"))

@@ -21,7 +21,7 @@ public class Door088SnowmenItems : MonoBehaviour {
 
     public void AddedItems()
     {
-        if(gameManager.GetDoorState() == 0)
+        if(gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem itm = gameManager.GetInventoryController().GetActiveItem();
             // A part is accepted only when the active item's name matches exactly. Any other item,

@@ -16,7 +16,7 @@ public class Door090Bucket : MonoBehaviour {
 
     public void AddedBucket()
     {
-        if(gameManager.GetDoorState() == 0)
+        if(gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem itm = gameManager.GetInventoryController().GetActiveItem();
             // Only an item named "BucketItem" is accepted; a different name such as "Bucket" is

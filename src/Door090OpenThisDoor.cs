@@ -16,7 +16,7 @@ public class Door090OpenThisDoor : MonoBehaviour {
     public void OpenThisDoor()
     {
         // Only while the door is closed.
-        if(gameManager.GetDoorState() == 0)
+        if(gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem itm = gameManager.GetInventoryController().GetActiveItem();
             if(itm != null && itm.gameObject.name.Equals("Key"))

@@ -18,7 +18,7 @@ public class Door090Trough : MonoBehaviour {
 
     public void AddedWater()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem itm = gameManager.GetInventoryController().GetActiveItem();
             // Needs the item named "Bucket", which RotateLever only makes pickable after three

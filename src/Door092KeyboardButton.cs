@@ -32,7 +32,7 @@ public class Door092KeyboardButton : tk2dUIBaseItemControl {
     public void Clicked()
     {
         // Ignored once the door is open, so the keyboard cannot be reopened after solving.
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Vector3.zero);
             keyboardController.ToggleKeyboard();

@@ -16,7 +16,7 @@ public class Door092Light : MonoBehaviour {
 	{
 		// The flashlight works only after the lever is pulled, which disables its collider, and
 		// only while the door state is 0.
-		if (gameManager.GetDoorState() == 0 && !lever.collider.enabled) 
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed && !lever.collider.enabled) 
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if(item != null && item.gameObject.name.Equals("FlashLight")) 

@@ -13,7 +13,7 @@ public class Door093Clamp : MonoBehaviour {
 
 	public void ClickClamp() 
 	{
-		if (gameManager.GetDoorState() == 0) 
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed) 
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if(item != null && item.gameObject.name.Equals("ClampItem")) 

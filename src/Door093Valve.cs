@@ -22,7 +22,7 @@ public class Door093Valve : MonoBehaviour {
 
 	public void ClickValve() 
 	{
-		if (gameManager.GetDoorState() == 0) 
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed) 
 		{
 			switch(i)
 			{
@@ -81,7 +81,7 @@ public class Door093Valve : MonoBehaviour {
 	public void OpenThisDoor() 
 	{		
 		// Opens and saves only while the door state is still 0.
-		if (gameManager.GetDoorState() == 0) 
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed) 
 		{
 			controller.OpenDoor();
 			if (PlayerPrefs.GetInt("LastOpenedRoomID", 1) < 94)

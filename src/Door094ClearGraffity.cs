@@ -18,7 +18,7 @@ public class Door094ClearGraffity : MonoBehaviour {
 
 	public void OnDownButton() 
 	{
-		if (gameManager.GetDoorState() == 0) 
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed) 
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			if(item != null && item.gameObject.name.Equals("Rag")) 

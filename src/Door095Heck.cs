@@ -12,7 +12,7 @@ public class Door095Heck : MonoBehaviour {
 
 	public void TakeTicket() 
 	{
-		if (gameManager.GetDoorState() == 0) 
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed) 
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			// Only the item named TicketInPuncher opens this door.

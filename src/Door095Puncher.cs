@@ -15,7 +15,7 @@ public class Door095Puncher : MonoBehaviour {
 
 	public void AddedTicket() 
 	{
-		if (gameManager.GetDoorState() == 0) 
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed) 
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			// The item name is matched exactly as "Ticked".

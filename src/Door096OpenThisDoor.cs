@@ -12,7 +12,7 @@ public class Door096OpenThisDoor : MonoBehaviour {
 
 	public void OpenThisDoor() 
 	{
-		if (gameManager.GetDoorState() == 0) 
+		if (gameManager.GetDoorState() == (int) DoorState.IsClosed) 
 		{
 			PickedItem item = gameManager.GetInventoryController().GetActiveItem();
 			// Only the key opens this door, which unlocks room 97 and saves progress without

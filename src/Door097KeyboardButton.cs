@@ -35,7 +35,7 @@ public class Door097KeyboardButton : tk2dUIBaseItemControl {
 	public void Clicked() {
 	
 		
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			AudioSource.PlayClipAtPoint(gameManager.sndBeep2, Vector3.zero);
 			keyboardController.ToggleKeyboard();
 		}

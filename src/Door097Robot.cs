@@ -16,7 +16,7 @@ public class Door097Robot : MonoBehaviour {
 	public void AddedBattery() 
 	{		
 	
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 				
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 		

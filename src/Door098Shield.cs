@@ -18,7 +18,7 @@ public class Door098Shield : MonoBehaviour {
 	public void OpenShield() 
 	{		
 	
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 				
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 		

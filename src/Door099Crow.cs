@@ -17,7 +17,7 @@ public class Door099Crow : MonoBehaviour {
 	/// </summary>
 	public void TouchCrow() 
 	{
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 				
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 		

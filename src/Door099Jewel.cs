@@ -13,7 +13,7 @@ public class Door099Jewel : MonoBehaviour {
 	public void OpenThisDoor() 
 	{		
 	
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 				
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 		

@@ -19,7 +19,7 @@ public class Door100RedLine : MonoBehaviour {
 	public void CutRedLine() 
 	{		
 	
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 				
 			PickedItem pickedItem = gameManager.GetInventoryController().GetActiveItem();
 		

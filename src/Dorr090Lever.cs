@@ -16,7 +16,7 @@ public class Dorr090Lever : MonoBehaviour {
 
     public void AddedLever()
     {
-        if (gameManager.GetDoorState() == 0)
+        if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem itm = gameManager.GetInventoryController().GetActiveItem();
             // Only an item named "LeverItem" is accepted.

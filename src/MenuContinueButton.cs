@@ -32,7 +32,7 @@ public class MenuContinueButton : tk2dUIBaseItemControl
 	
 		// LastOpenedRoomID reads 1 when unset, so a fresh install continues from the first room. A
 		// value above MAX_ROOM makes Continue do nothing.
-		if((gameManager.GetDoorState() == 0)  && (PlayerPrefs.GetInt("LastOpenedRoomID", 1) <= gameManager.MAX_ROOM)) {
+		if((gameManager.GetDoorState() == (int) DoorState.IsClosed)  && (PlayerPrefs.GetInt("LastOpenedRoomID", 1) <= gameManager.MAX_ROOM)) {
 			menuController.HideMainMenu();
 			gameManager.ContinueGame();
 		}

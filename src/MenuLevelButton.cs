@@ -49,7 +49,7 @@ public class MenuLevelButton : tk2dUIBaseItemControl
 	{
 	
 		// Repeats the unlock rule, so a locked room never loads even if a click arrives.
-		if((gameManager.GetDoorState() == 0)  && (PlayerPrefs.GetInt("Room" + levelName + "State", 0) == 1) && levelID <= gameManager.MAX_ROOM) {
+		if((gameManager.GetDoorState() == (int) DoorState.IsClosed)  && (PlayerPrefs.GetInt("Room" + levelName + "State", 0) == 1) && levelID <= gameManager.MAX_ROOM) {
 			gameManager.menuController.HideLevelsMenu();
 			gameManager.ContinueGame("Doors/Door" + levelName);
 		}

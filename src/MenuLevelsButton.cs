@@ -34,7 +34,7 @@ public class MenuLevelsButton : tk2dUIBaseItemControl
 	void Click()
 	{
 	
-		if(gameManager.GetDoorState() == 0) {
+		if(gameManager.GetDoorState() == (int) DoorState.IsClosed) {
 			menuController.ShowLevelsMenu();
 			gameManager.inventoryAnimator.SetTrigger("MenuButtonShow");
 		}
