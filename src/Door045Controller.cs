@@ -22,14 +22,14 @@ public class Door045Controller : MonoBehaviour
     /// </summary>
     void OnEnable() {
 
-        if ((bool)keyboardController) {
+        if (keyboardController) {
             keyboardController.OnValidValueEntered += ValidValueEntered;
         }
     }
 
     void OnDisable() {
 
-        if ((bool)keyboardController) {
+        if (keyboardController) {
             keyboardController.OnValidValueEntered -= ValidValueEntered;
         }
     }

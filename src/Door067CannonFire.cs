@@ -24,7 +24,7 @@ public class Door067CannonFire : MonoBehaviour
         if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
-            if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("Ball"))
+            if (activePickedItem != null && activePickedItem.gameObject.name.Equals("Ball"))
             {
                 controller.tutorialAnimator.SetInteger("State", 4);
                 AudioSource.PlayClipAtPoint(gameManager.sndTouch, Vector3.zero);
@@ -33,7 +33,7 @@ public class Door067CannonFire : MonoBehaviour
                 matchbox.collider.enabled = true;
                 isUsed = true;
             }
-            else if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("MatchBox") && isUsed)
+            else if (activePickedItem != null && activePickedItem.gameObject.name.Equals("MatchBox") && isUsed)
             {
                 controller.tutorialAnimator.SetInteger("State", 0);
                 AudioSource.PlayClipAtPoint(gameManager.sndMatches, Vector3.zero);

@@ -14,7 +14,7 @@ public class Door067OpenThisDoor : MonoBehaviour {
         if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
-            if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("Key"))
+            if (activePickedItem != null && activePickedItem.gameObject.name.Equals("Key"))
             {
                 controller.tutorialAnimator.SetInteger("State", 0);
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);

@@ -24,7 +24,7 @@ public class Door068Generator : MonoBehaviour
         if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
-            if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("Gas"))
+            if (activePickedItem != null && activePickedItem.gameObject.name.Equals("Gas"))
             {
                 controller.tutorialAnimator.SetInteger("State", 4);
                 isUsed = true;

@@ -48,13 +48,13 @@ public class Door069KeyboardButton : tk2dUIBaseItemControl
             {
                 // From the second click on, only the knife has an effect.
                 PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
-                if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("Knife"))
+                if (activePickedItem != null && activePickedItem.gameObject.name.Equals("Knife"))
                 {
                     // Collider off so the knife sequence runs once.
                     collider.enabled = false;
                     controller.tutorialAnimator.SetInteger("State", 0);
                     gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
-                    (gameObject.GetComponent<tk2dSprite>()).SetSprite("BrokenTap");
+                    gameObject.GetComponent<tk2dSprite>().SetSprite("BrokenTap");
                     AudioSource.PlayClipAtPoint(gameManager.sndTouch, Vector3.zero);
                     // Invoked by name, 1 s after the tap breaks; renaming OpenThisDoor breaks it.
                     Invoke("OpenThisDoor", 1);

@@ -19,7 +19,7 @@ public class Door069Knife : MonoBehaviour
         if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
-            if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("Bandage"))
+            if (activePickedItem != null && activePickedItem.gameObject.name.Equals("Bandage"))
             {
                 // Deselect before changing sprite and name, while the object is still the selected
                 // bandage.
@@ -31,7 +31,7 @@ public class Door069Knife : MonoBehaviour
                 // Renamed to "Knife" next: items are matched by GameObject name, so this is what
                 // lets Door069KeyboardButton accept it.
                 controller.tutorialAnimator.SetInteger("State", 3);
-                (bandage).name = "Knife";
+                bandage.name = "Knife";
             }
         }
     }

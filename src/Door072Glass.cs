@@ -20,12 +20,12 @@ public class Door072Glass : MonoBehaviour
         if (gameManager.GetDoorState() == (int) DoorState.IsClosed)
         {
             PickedItem activePickedItem = gameManager.GetInventoryController().GetActiveItem();
-            if (activePickedItem != null && (activePickedItem).gameObject.name.Equals("CandleStick"))
+            if (activePickedItem != null && activePickedItem.gameObject.name.Equals("CandleStick"))
             {
                 gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
                 AudioSource.PlayClipAtPoint(gameManager.sndGlass, Vector3.zero);
                 controller.tutorialAnimator.SetInteger("State", 4);
-                (gameObject.GetComponent<tk2dSprite>()).SetSprite("BrokenGlassClock");
+                gameObject.GetComponent<tk2dSprite>().SetSprite("BrokenGlassClock");
                 florGlass.SetActive(true);
                 // Weight becomes clickable only once the glass is broken.
                 weight.collider.enabled = true;

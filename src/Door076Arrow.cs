@@ -14,7 +14,7 @@ public class Door076Arrow : MonoBehaviour {
 	GameManager gameManager;
 	
 	void Start(){
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>() as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 	
 	public void OnDownClock(){

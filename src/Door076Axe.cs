@@ -10,7 +10,7 @@ public class Door076Axe : MonoBehaviour {
 	public GameObject key;
 	
 	void Start(){
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>() as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 	
 	public void HitHole (){

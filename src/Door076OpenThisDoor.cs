@@ -8,7 +8,7 @@ public class Door076OpenThisDoor : MonoBehaviour {
 	GameManager gameManager;
 	
 	void Start(){
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>() as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 	
 	public void OpenThisDoor(){

@@ -9,7 +9,7 @@ public class Door077KeyboardButton : tk2dUIBaseItemControl {
 	public RoomController controller;
 	
 	void Start(){
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>() as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 	
 	/// <summary>

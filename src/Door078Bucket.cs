@@ -12,7 +12,7 @@ public class Door078Bucket : MonoBehaviour {
 	public bool isUsed;
 	
 	void Start(){
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>() as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 		// Start position, used only to scale the drop-back tween duration: distance divided by 3.
 		transforms = gameObject.transform.position;
 	}

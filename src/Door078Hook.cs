@@ -10,7 +10,7 @@ public class Door078Hook : MonoBehaviour {
 	GameManager gameManager;
 	
 	void Start(){
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>() as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 	
 	void Update(){

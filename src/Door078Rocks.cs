@@ -15,7 +15,7 @@ public class Door078Rocks : MonoBehaviour {
 	public Door078Hook hookController;
 	
 	void Start(){
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>() as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 		transforms = gameObject.transform.position;
 	}
 	

@@ -15,7 +15,7 @@ public class Door079Ballon : MonoBehaviour {
 	Vector3 posBall;
 	
 	void Start(){
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>() as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 		posBall = transform.localPosition;
 	}
 	

@@ -7,7 +7,7 @@ public class Door079Lever : MonoBehaviour {
 	GameManager gameManager;
 	
 	void Start(){
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>() as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 	
 	public void OpenThisDoor(){

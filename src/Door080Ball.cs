@@ -15,7 +15,7 @@ public class Door080Ball : MonoBehaviour {
 	public RoomController controller;
 	
 	void Start(){
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>() as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 		// Random.Range with ints excludes the upper bound, so posBall is 1 to 5 and the posBall ==
 		// 6 branch cannot run.
 		posBall = UnityEngine.Random.Range(1, 6);

@@ -13,7 +13,7 @@ public class Door080Controller : MonoBehaviour {
 	GameManager gameManager;
 	
 	void Start(){
-		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>() as GameManager;
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 	
 	public void Checks (){
