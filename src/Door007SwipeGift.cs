@@ -113,12 +113,12 @@ public class Door007SwipeGift : tk2dUIBaseItemControl
 	// Updates the position of the button with respect of the initial click
 	Vector3 CalculateNewPos()
 	{
-		Vector2 vec = uiItem.Touch.position;
+		Vector2 touchPos = uiItem.Touch.position;
 		
 		Camera uiCamera = tk2dUIManager.Instance.GetUICameraForControl(gameObject);
 		// The depth passed is the distance from the camera to this item, so the point lands on the
 		// item's plane.
-		Vector3 newPos = uiCamera.ScreenToWorldPoint( new Vector3( vec.x, vec.y, transform.position.z - uiCamera.transform.position.z ) );
+		Vector3 newPos = uiCamera.ScreenToWorldPoint( new Vector3( touchPos.x, touchPos.y, transform.position.z - uiCamera.transform.position.z ) );
 		newPos.z = transform.position.z;
 		newPos += offset;
 		return newPos;
@@ -141,8 +141,8 @@ public class Door007SwipeGift : tk2dUIBaseItemControl
 		// point would not line up with the finger.
 		offset = Vector3.zero;
 		
-		Vector3 vec = CalculateNewPos();
-		offset = transform.position - vec;
+		Vector3 newPos = CalculateNewPos();
+		offset = transform.position - newPos;
 	}
 	
 	

@@ -32,18 +32,18 @@ public class Door021Minigame : MonoBehaviour
         Tutorial();
 
         bool Done = true;
-        foreach (Door021Switch seriaNumer in switches)
+        foreach (Door021Switch currentSwitch in switches)
         {
-            if (!seriaNumer.isRight)
+            if (!currentSwitch.isRight)
             {
                 Done = false;
             }
         }
         if (Done)
         {
-            foreach (Door021Switch seriaNumer in switches)
+            foreach (Door021Switch currentSwitch in switches)
             {
-                seriaNumer.collider.enabled = false;
+                currentSwitch.collider.enabled = false;
             }
             AudioSource.PlayClipAtPoint(gameManager.sndMagic, new Vector3(0, 0, 0));
             // Invoke looks up the method by name, so renaming Done or TutorialState silently

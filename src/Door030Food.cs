@@ -65,14 +65,14 @@ public class Door030Food : tk2dUIBaseItemControl {
 	private Vector3 CalculateNewPos() {
 		Vector2 tmpPos = uiItem.Touch.position;
 		Camera uiCam = tk2dUIManager.Instance.GetUICameraForControl(gameObject);
-		Vector3 test = uiCam.ScreenToWorldPoint(new Vector3(
+		Vector3 newPos = uiCam.ScreenToWorldPoint(new Vector3(
 		   tmpPos.x,
 		   tmpPos.y,
 		   transform.position.z - uiCam.transform.position.z));
 		
-		test.z = transform.position.z;
-		test += offset;
-		return test;
+		newPos.z = transform.position.z;
+		newPos += offset;
+		return newPos;
 	}
 	
 	//The function to active the btn
@@ -82,8 +82,8 @@ public class Door030Food : tk2dUIBaseItemControl {
 		}
 		isBtnActive = true;
 		offset = Vector3.zero;
-		Vector3 playerPos = CalculateNewPos();
-		offset = transform.position - playerPos;
+		Vector3 newPos = CalculateNewPos();
+		offset = transform.position - newPos;
 	}
 	
 	//The function to stop the btn update

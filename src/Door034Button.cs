@@ -7,9 +7,9 @@ public class Door034Button : MonoBehaviour {
 
 	private GameManager gameManager; // Crate the variable of gameManager
 	/// <summary>
-	/// Despite the name, true means ready; it is false during the tween.
+	/// True means ready; it is false during the tween.
 	/// </summary>
-	private bool isBusy = true;
+	private bool isReady = true;
 
 	private void Start () {
 		// Find the game object with tag and get the script
@@ -20,15 +20,15 @@ public class Door034Button : MonoBehaviour {
 	{
 		// Blocking clicks mid-tween keeps angles on exact 90 degree steps, which Door034Lever's
 		// range checks depend on.
-		if(isBusy == true)
+		if(isReady == true)
 		{
 			// Play the sound
 			AudioSource.PlayClipAtPoint (gameManager.sndTouch2, Vector3.zero);
 			// Stop any clicks while animation is not up
-			isBusy = false;
+			isReady = false;
 			// Set true if animation finnished
 			LeanTween.rotateZ (this.gameObject, this.gameObject.transform.eulerAngles.z + 90.0f, 0.3f).setOnComplete (()=> 
-			                                                                                                          {isBusy = true;});
+			                                                                                                          {isReady = true;});
 		}
 	}
 }

@@ -8,7 +8,7 @@ public class Door034Hand : MonoBehaviour {
 	public GameObject hand;
 	public GameObject[] items;
 	public RoomController controller;
-	private float i;
+	private float tiltTime;
 	private GameManager gameManager; // Crate the variable of gameManager
 	private bool isBusy;
 	public Animator actionHint;
@@ -39,9 +39,9 @@ public class Door034Hand : MonoBehaviour {
 			{
 				// Accumulates held tilt time; any frame below 0.7 resets it, so the tilt must be
 				// continuous.
-				i += 1.0f * Time.deltaTime;
+				tiltTime += 1.0f * Time.deltaTime;
 				controller.tutorialAnimator.SetInteger("State", 0);
-				if(i > 1.0f && isBusy == false)
+				if(tiltTime > 1.0f && isBusy == false)
 				{
 					// isBusy stops a second tween from starting while the hand moves.
 					isBusy = true;
@@ -61,7 +61,7 @@ public class Door034Hand : MonoBehaviour {
 			}
 			else if(Input.acceleration.y < 0.7f)
 			{
-				i = 0.0f;
+				tiltTime = 0.0f;
 				controller.tutorialAnimator.SetInteger("State", 1);
 			}
 		}

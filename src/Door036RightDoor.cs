@@ -88,10 +88,10 @@ public class Door036RightDoor : tk2dUIBaseItemControl {
 		// Method for getting the position in space
 		Camera currentCam = tk2dUIManager.Instance.GetUICameraForControl(gameObject);
 		// Depth is the distance from camera to the door, so the touch maps onto the door's plane.
-		Vector3 v3 = currentCam.ScreenToWorldPoint(new Vector3(touchPos.x, touchPos.y, transform.position.z - currentCam.transform.position.z));
-		v3.z = transform.position.z;
-		v3 += offset;
-		return v3;
+		Vector3 newPos = currentCam.ScreenToWorldPoint(new Vector3(touchPos.x, touchPos.y, transform.position.z - currentCam.transform.position.z));
+		newPos.z = transform.position.z;
+		newPos += offset;
+		return newPos;
 	}
 	
 	// Button became isBtnActive, and methods run once only
@@ -107,8 +107,8 @@ public class Door036RightDoor : tk2dUIBaseItemControl {
 		// Find the offset for button in space
 		offset = Vector3.zero;
 		// Offset is zeroed first so CalculateNewPos gives the raw touch point.
-		Vector3 v3 = CalculateNewPos ();
-		offset = transform.position - v3;
+		Vector3 newPos = CalculateNewPos ();
+		offset = transform.position - newPos;
 	}
 	
 	// Method callus once time only

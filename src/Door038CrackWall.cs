@@ -11,7 +11,7 @@ public class Door038CrackWall : MonoBehaviour {
 	/// <summary>
 	/// Counts clicks from 1; at 3 the wall breaks and the script stops.
 	/// </summary>
-	private int wall = 1;
+	private int crackStage = 1;
 	public RoomController controller;
 
 	private void Start () {
@@ -24,15 +24,15 @@ public class Door038CrackWall : MonoBehaviour {
 		// Play the click sound
 		AudioSource.PlayClipAtPoint (gameManager.sndClick, Vector3.zero);
 		// Change the sprite of wall each click
-		switch(wall)
+		switch(crackStage)
 		{
 		case 1:
 			this.gameObject.GetComponent<tk2dSprite>().SetSprite("Crack2");
-			wall++;
+			crackStage++;
 			break;
 		case 2:
 			this.gameObject.GetComponent<tk2dSprite>().SetSprite("Crack3");
-			wall++;
+			crackStage++;
 			break;
 		case 3:
 			AudioSource.PlayClipAtPoint (gameManager.sndTick, Vector3.zero);

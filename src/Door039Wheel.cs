@@ -11,7 +11,7 @@ public class Door039Wheel : MonoBehaviour {
     public GameObject lever;
 
     private bool isClick;
-    private int position;
+    private int angle;
 
     public GameObject lighting;
     private float timer;
@@ -80,12 +80,12 @@ public class Door039Wheel : MonoBehaviour {
     {
         if (isClick)
         {
-            // Turns 5 degrees per frame, so the speed depends on frame rate; position grows more
+            // Turns 5 degrees per frame, so the speed depends on frame rate; angle grows more
             // negative without bound.
-            position -= 5;               
+            angle -= 5;               
             timer += 1 * Time.deltaTime;
 
-            gameObject.transform.eulerAngles = new Vector3(0, 0, position);
+            gameObject.transform.eulerAngles = new Vector3(0, 0, angle);
 
             if (timer >= 2)
             {

@@ -14,7 +14,7 @@ public class Door041Rock : MonoBehaviour {
     /// <summary>
     /// Hit counter starting at 1; it only advances from 1 to 2.
     /// </summary>
-    private int i = 1;
+    private int hitNumber = 1;
 
     // Use this for initialization
     void Start()
@@ -37,7 +37,7 @@ public class Door041Rock : MonoBehaviour {
                 {
                     AudioSource.PlayClipAtPoint(gameManager.sndTouch2, Vector3.zero);
 
-                    switch (i)
+                    switch (hitNumber)
                     {
                         case 1:
                             LeanTween.alpha(rock1, 0, 0.5f).setOnComplete(() =>
@@ -46,7 +46,7 @@ public class Door041Rock : MonoBehaviour {
                                 });
                             // The pick stays in the inventory after the first hit, so it can be
                             // used again.
-                            i++;
+                            hitNumber++;
                             break;
                         case 2:
                             // The pick is only consumed on the second hit.

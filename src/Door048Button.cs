@@ -40,7 +40,7 @@ public class Door048Button : MonoBehaviour
                         controller.tutorialAnimator.SetInteger("State", 0);
                         controller.OpenDoor();
 
-                        // LeanTween progress only goes up: room 49 is written only if no later
+                        // Saved progress only goes up: room 49 is written only if no later
                         // room is already unlocked.
                         if (PlayerPrefs.GetInt("LastOpenedRoomID", 1) < 49)
                         {

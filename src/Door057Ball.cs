@@ -6,7 +6,7 @@ public class Door057Ball : MonoBehaviour {
 
 	private bool isActive;
 
-	private Vector2 transforms;
+	private Vector2 startPosition;
 
 	private GameManager gameManager;
 
@@ -15,7 +15,7 @@ public class Door057Ball : MonoBehaviour {
 		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 		// Remembers the starting position so the return time scales with how far the ball was
 		// dragged.
-		transforms = gameObject.transform.position;
+		startPosition = gameObject.transform.position;
 	}
 
 	public void OnDown()
@@ -32,7 +32,7 @@ public class Door057Ball : MonoBehaviour {
 		// The fall takes a third of a second per unit of distance from the starting position, so a
 		// ball dragged 1.5 units away drops for 0.5 s; the collider stays off until it lands so it
 		// cannot be grabbed mid-fall.
-		LeanTween.moveLocalY(gameObject, -1.7f, Vector2.Distance(transforms, gameObject.transform.position)/3).setOnComplete(() => {
+		LeanTween.moveLocalY(gameObject, -1.7f, Vector2.Distance(startPosition, gameObject.transform.position)/3).setOnComplete(() => {
 			AudioSource.PlayClipAtPoint(gameManager.sndTick, Vector3.zero);
 			shadow.SetActive(true);
 			collider.enabled = true;

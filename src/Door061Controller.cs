@@ -34,9 +34,9 @@ public class Door061Controller : MonoBehaviour {
 		{
 			// Disabling the colliders stops further taps from changing bricks after the door is
 			// opening.
-			foreach (GameObject t_obj in bricks)
+			foreach (GameObject brick in bricks)
 			{
-				t_obj.collider.enabled = false;
+				brick.collider.enabled = false;
 			}
 
 			controller.tutorialAnimator.SetInteger("State",0);

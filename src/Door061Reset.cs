@@ -13,9 +13,9 @@ public class Door061Reset : MonoBehaviour {
 	/// Relights every listed brick, then feeds this button's value into the password sequence.
 	/// </summary>
 	public void Reset(){
-		foreach (GameObject t_obj in items)
+		foreach (GameObject brick in items)
 		{
-			t_obj.GetComponent<tk2dSprite>().SetSprite("LightenBrick");
+			brick.GetComponent<tk2dSprite>().SetSprite("LightenBrick");
 		}
 		doorController.enterPasswordChar(value);
 	}

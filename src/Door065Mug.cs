@@ -69,11 +69,11 @@ public class Door065Mug : MonoBehaviour {
 	/// </summary>
 	void HideGoblin()
 	{
-		foreach(GameObject items in itemsForHide)
+		foreach(GameObject item in itemsForHide)
 		{
-			LeanTween.alpha(items,0,0.5f).setOnComplete(()=>{
+			LeanTween.alpha(item,0,0.5f).setOnComplete(()=>{
 				
-				items.SetActive(false);
+				item.SetActive(false);
 			});
 		}
 		

@@ -5,7 +5,7 @@ public class Door078Bucket : MonoBehaviour {
 	
 	public GameObject shadow;
 	bool isActive = false;
-	Vector2 transforms;
+	Vector2 startPosition;
 	
 	GameManager gameManager;
 	
@@ -14,7 +14,7 @@ public class Door078Bucket : MonoBehaviour {
 	void Start(){
 		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 		// Start position, used only to scale the drop-back tween duration: distance divided by 3.
-		transforms = gameObject.transform.position;
+		startPosition = gameObject.transform.position;
 	}
 	
 
@@ -33,7 +33,7 @@ public class Door078Bucket : MonoBehaviour {
 		if (isUsed == false){
 			collider.enabled = false;
 			isActive = false;
-			LeanTween.moveLocalY(gameObject, -3.4f, Vector2.Distance(transforms, gameObject.transform.position) / 3).setOnComplete(
+			LeanTween.moveLocalY(gameObject, -3.4f, Vector2.Distance(startPosition, gameObject.transform.position) / 3).setOnComplete(
 				()=>{
 					AudioSource.PlayClipAtPoint(gameManager.sndTick, Vector3.zero);
 					shadow.SetActive(true);

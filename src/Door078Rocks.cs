@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class Door078Rocks : MonoBehaviour {
 	
-	Vector2 transforms;
+	Vector2 startPosition;
 	GameManager gameManager;
 	
 	public float dropPositoin;
@@ -16,7 +16,7 @@ public class Door078Rocks : MonoBehaviour {
 	
 	void Start(){
 		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
-		transforms = gameObject.transform.position;
+		startPosition = gameObject.transform.position;
 	}
 	
 
@@ -30,7 +30,7 @@ public class Door078Rocks : MonoBehaviour {
 		
 		collider.enabled = false;
 		// Fall time scales with distance from the start point, distance / 3.
-		LeanTween.moveLocalY(gameObject, dropPositoin, Vector2.Distance(transforms, gameObject.transform.position) / 3).setOnComplete(
+		LeanTween.moveLocalY(gameObject, dropPositoin, Vector2.Distance(startPosition, gameObject.transform.position) / 3).setOnComplete(
 			()=>{
 				AudioSource.PlayClipAtPoint(gameManager.sndTick, Vector3.zero);
 				collider.enabled = true;

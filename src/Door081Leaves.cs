@@ -4,7 +4,7 @@ public class Door081Leaves : MonoBehaviour {
 
 	public RoomController controller;
 	private GameManager gameManager;
-	private int i;
+	private int hitCount;
 	private bool isUsed;
 	private bool isActive;
 	private float startPos;
@@ -44,7 +44,7 @@ public class Door081Leaves : MonoBehaviour {
 	/// door to check the remaining leaves.
 	/// </summary>
 	private void Check () {
-		if(i >= 2) {
+		if(hitCount >= 2) {
 			gameObject.collider.enabled = false;
 			LeanTween.alpha(gameObject, 0, 0.5f).setOnComplete(()=>{
 				gameObject.SetActive(false);
@@ -55,7 +55,6 @@ public class Door081Leaves : MonoBehaviour {
 
 	void Update () {
 		if(isUsed) {
-			// The loop variable i hides the hit counter, which is why the callback uses this.i.
 			for(int i = 0; i < Input.touches.Length; i++) {
 				if(Input.touches[i].phase == TouchPhase.Began) {
 					isUsed = false;
@@ -64,7 +63,7 @@ public class Door081Leaves : MonoBehaviour {
 
 					LeanTween.rotateZ(gameObject, startPos - 5f, 0.3f).setOnComplete(() => {
 						LeanTween.rotateZ(gameObject, startPos, 0.3f).setOnComplete(() => {
-							this.i++;
+							hitCount++;
 							Check();
 							isActive = false;
 						});

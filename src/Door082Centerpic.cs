@@ -4,7 +4,7 @@ public class Door082Centerpic : MonoBehaviour {
 
 	public Door082Controller doorController;
 
-	private float i;
+	private float timer;
 	private int sprite;
 	private GameManager gameManager;
 
@@ -15,14 +15,14 @@ public class Door082Centerpic : MonoBehaviour {
 	void Update () {
 		if(gameManager.GetActiveRoomId() == 82) {
 			if(!doorController.isRight) {
-				i += 1f * Time.deltaTime;
+				timer += 1f * Time.deltaTime;
 
-				if(i >= 1f) {
+				if(timer >= 1f) {
 					// Integer Random.Range excludes the upper bound, so this picks Pict1 to Pict5
 					// and never Pict6, once per second while isRight is false.
 					sprite = Random.Range (1, 6);
 					ChandeCenterPic();
-					i = 0;
+					timer = 0;
 				}
 			}
 		}

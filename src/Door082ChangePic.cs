@@ -3,7 +3,7 @@ using UnityEngine;
 public class Door082ChangePic : MonoBehaviour {
 
 	public int switches;
-	private float i;
+	private float timer;
 	public tk2dSprite centerPic;
 	public Door082Controller doorController;
 	private GameManager gameManager;
@@ -47,11 +47,11 @@ public class Door082ChangePic : MonoBehaviour {
 	void Update () {
 		if(gameManager.GetActiveRoomId() == 82) {
 			if(doorController.i < 5) {
-				i += 1f * Time.deltaTime;
+				timer += 1f * Time.deltaTime;
 				
-				if(i >= 1f) {
+				if(timer >= 1f) {
 					ChangePic();
-					i = 0;
+					timer = 0;
 				}
 			}
 		}

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Ball that drops back to dropPositoin when released.
 /// </summary>
 public class Door088SlideBall : MonoBehaviour {
-    private Vector2 transforms;
+    private Vector2 startPosition;
     private GameManager gameManager;
     public float dropPositoin;
 
@@ -12,7 +12,7 @@ public class Door088SlideBall : MonoBehaviour {
 	void Start () {
         gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
         // Start position, used to scale the fall time by distance.
-        transforms = gameObject.transform.position;
+        startPosition = gameObject.transform.position;
 	}
 
     public void OnDown()
@@ -25,7 +25,7 @@ public class Door088SlideBall : MonoBehaviour {
         collider.enabled = false;
         // Duration is distance / 3: a ball 1.5 units from its start takes 0.5 s. The collider
         // stays off until it lands, so the ball cannot be grabbed mid-fall.
-        LeanTween.moveLocalY(gameObject, dropPositoin, Vector2.Distance(transforms, gameObject.transform.position) / 3.0f).setOnComplete(() =>
+        LeanTween.moveLocalY(gameObject, dropPositoin, Vector2.Distance(startPosition, gameObject.transform.position) / 3.0f).setOnComplete(() =>
             {
                 AudioSource.PlayClipAtPoint(gameManager.sndTick, Vector3.zero);
                 collider.enabled = true;

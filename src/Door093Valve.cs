@@ -13,7 +13,7 @@ public class Door093Valve : MonoBehaviour {
 	/// Step counter: 1 mounts the valve item, 2 opens it to stop the steam, 3 closes it once the
 	/// clamp is on.
 	/// </summary>
-	private int i = 1;
+	private int step = 1;
 
 	void Start()
 	{
@@ -24,7 +24,7 @@ public class Door093Valve : MonoBehaviour {
 	{
 		if (gameManager.GetDoorState() == (int) DoorState.IsClosed) 
 		{
-			switch(i)
+			switch(step)
 			{
 			case 1:
 				PickedItem item = gameManager.GetInventoryController().GetActiveItem();
@@ -33,7 +33,7 @@ public class Door093Valve : MonoBehaviour {
 					AudioSource.PlayClipAtPoint(gameManager.sndClick2, Vector3.zero);
 					gameManager.GetInventoryController().GetActiveCell().ExtractItem(true);
 					gameObject.renderer.enabled = true; 
-					i++;
+					step++;
 				}
 				break;
 
@@ -54,7 +54,7 @@ public class Door093Valve : MonoBehaviour {
 					// Particles stop at once, while the steam sprite fades and is deactivated when
 					// the fade ends.
 					steamParticles.SetActive(false);
-					i++;
+					step++;
 				}
 				break;
 

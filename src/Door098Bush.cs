@@ -123,10 +123,10 @@ public class Door098Bush : tk2dUIBaseItemControl
 		// This is so that when dragging around the actual tip it will appear as if the point
 		// where the the finger is, or where the mouse was clicked, is the actual tip of the button.
 		offset = Vector3.zero; // Zero the offset so that it does not interfere with the the calculation of the position
-		Vector3 difference = CalculateNewPos();
+		Vector3 newPos = CalculateNewPos();
 		// Example: a press 0.3 right of the pivot gives an offset of -0.3, so the pivot stays that
 		// far from the finger.
-		offset = transform.position - difference;
+		offset = transform.position - newPos;
 	}
 	
 	

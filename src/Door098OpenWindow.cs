@@ -124,10 +124,10 @@ public class Door098OpenWindow : tk2dUIBaseItemControl
 		// This is so that when dragging around the actual tip it will appear as if the point
 		// where the the finger is, or where the mouse was clicked, is the actual tip of the button.
 		offset = Vector3.zero; // Zero the offset so that it does not interfere with the the calculation of the position
-		Vector3 difference = CalculateNewPos();
+		Vector3 newPos = CalculateNewPos();
 		// Example: a press 0.2 above the pivot gives an offset of -0.2 in y, so the pivot stays
 		// that far below the finger.
-		offset = transform.position - difference;
+		offset = transform.position - newPos;
 	}
 	
 	
