@@ -16,8 +16,9 @@ public static class Scene
 		GameObject world = new GameObject("World");
 		world.SetActive(false);
 
-		Object("Main Camera", world).AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
-		world.transform.FindChild("Main Camera").gameObject.tag = "MainCamera";
+		GameObject cameraObject = Object("Main Camera", world);
+		cameraObject.tag = "MainCamera";
+		cameraObject.AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
 		Object("tk2dUIManager", world).AddComponent<tk2dUIManager>();
 		Object("BackgroundAudio", world).AddComponent<AudioSource>();
 
